@@ -408,8 +408,8 @@ namespace USB_TTR
                 return;
             }
 
-            device_ZenreMex.ErrorsOffStatus(device, OFFSTS_FILE_NAME, file_size, out offStsCharacter, out offStsDate, out offStsTime, out Errors_Err, out Blue_Err,
-                out FileS_Err, out RTC_Err, out USB_LowPower_Err);
+            device_ZenreMex.ErrorsOffStatus(device, OFFSTS_FILE_NAME, file_size, ref offStsCharacter, ref offStsDate, ref offStsTime, ref Errors_Err, ref Blue_Err,
+                ref FileS_Err, ref RTC_Err, ref USB_LowPower_Err);
             txtErrDate.Text = offStsDate;
             txtErrTime.Text = offStsTime;
             txtErrChar.Text = offStsCharacter.ToString();
@@ -523,7 +523,7 @@ namespace USB_TTR
         {
             string error = "";
             TTRCommands ArmC = new TTRCommands();
-            ArmC.select_Device(USB_HID_Name, out device, out error, ref P_id, ref V_id);
+            ArmC.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
 
             Int32 err = 0;
             int report_count = 0;
@@ -563,14 +563,14 @@ namespace USB_TTR
         {
             string error = "";
             TTRCommands device_Arm = new TTRCommands();
-            device_Arm.select_Device(USB_HID_Name, out device, out error, ref P_id, ref V_id);
+            device_Arm.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
             Int32 err = 0; string report = "";
             SetStatus(txtReport, "");
             SetStatus(txtErrReport, "");
             SetStatus(txtReportAscii, "");
             rep = null;
             Thread.Sleep(50);
-            device_Arm.Read_Report_number(device, ref err, Convert.ToInt32(txtRepFrom.Text), Convert.ToInt32(txtRepTo.Text), out rep);
+            device_Arm.Read_Report_number(device, ref err, Convert.ToInt32(txtRepFrom.Text), Convert.ToInt32(txtRepTo.Text), ref rep);
             Thread.Sleep(100);
             txtErrReport.Text = err.ToString();
             if (err == TTRCommands.Error_Response.Err_Stream_Write)
@@ -608,7 +608,7 @@ namespace USB_TTR
             bool IsFinish = false;
             string error = "";
             TTRCommands armC = new TTRCommands();
-            armC.select_Device(USB_HID_Name, out device, out error, ref P_id, ref V_id);
+            armC.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
             Int32 errNum = 0;
             string DeviceModel = "";
 
@@ -640,7 +640,7 @@ namespace USB_TTR
                 isProcessRunning = false;
                 Stopwatch stopwatch = Stopwatch.StartNew();
 
-                armC.Read_Device_Model5(device, out DeviceModel, out errNum, ref lblFrom, ref lblTotal, ref progressBar1, out output);
+                armC.Read_Device_Model5(device, ref DeviceModel, ref errNum, ref lblFrom, ref lblTotal, ref progressBar1, ref output);
                 stopwatch.Stop();
                 IsFinish = true;
                 double Elapsed_duration = stopwatch.Elapsed.TotalSeconds;
@@ -737,6 +737,125 @@ namespace USB_TTR
             {
                 backgroundWorker1.ReportProgress(progress);
                 Thread.Sleep(100);
+            }
+        }
+
+        private void backgroundWorker1_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            progressBar1.Value = e.ProgressPercentage;
+        }
+
+        private void btnSetDateTimeOfRTC_Click(object sender, EventArgs e)
+        {
+            int err = 0;
+            SetStatus(txtSetDateTimeErr, "");
+            byte Mode = 0;
+            if (cmbWRTCMod.Text == "date & weekday") Mode = 0;
+            else if (cmbWRTCMod.Text == "only time") Mode = 1;
+            else if (cmbWRTCMod.Text == "date & time & weekday") Mode = 2;
+            else
+            {
+                MessageBox.Show("نامعتبر است MOD پارامتر", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                return;
+            }
+            //The boxes that the mode does not use may be empty: the device ignores them
+            DateTime DT = DateTime.Now;
+            Func<TextBox, int, int> value = (box, now) => { int v; return int.TryParse(box.Text, out v) ? v : now; };
+
+            TTRCommands rq = new TTRCommands();
+            rq.Write_RTC_time(device, Mode, value(txtH, DT.Hour), value(txtM, DT.Minute), value(txtS, DT.Second), cmbWD.Text,
+                value(txtY, DT.Year), value(txtMo, DT.Month), value(txtD, DT.Day), ref err);
+            txtSetDateTimeErr.Text = err.ToString();
+            if (err == TTRCommands.Error_Response.ErrNone)
+            {
+                return;
+            }
+            else if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
+            {
+                MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+            }
+            else if (err == TTRCommands.Error_Response.Err_Stream_Write)
+            {
+                Msb_ErrConnection(err);
+            }
+            else
+            {
+                MessageBox.Show("Error in setting the RTC" + Environment.NewLine + "Error code :" + err.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+            }
+        }
+
+        private void DgvMaster_SelectionChanged(object sender, EventArgs e)
+        {
+            if (rep == null || DgvMaster.CurrentRow == null || DgvMaster.CurrentRow.Index >= rep.Length)
+            {
+                return;
+            }
+            TTRCommands device_Arm = new TTRCommands();
+            Dgvdetail.DataSource = device_Arm.GetdetailDataTable(rep[DgvMaster.CurrentRow.Index]);
+            Dgvdetail.AutoResizeColumns(System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells);
+        }
+
+        private void DgvMaster_CellClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DgvMaster_SelectionChanged(sender, e);
+        }
+
+        private void DgvMaster_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
+        {
+            DgvMaster_SelectionChanged(sender, e);
+        }
+
+        private void DgvMaster_Scroll(object sender, ScrollEventArgs e)
+        {
+            DgvMaster_SelectionChanged(sender, e);
+        }
+
+        private void btnDeleteReport_Click(object sender, EventArgs e)
+        {
+            string error = "";
+            TTRCommands device_Arm = new TTRCommands();
+            device_Arm.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
+            Int32 err = 0; string instring = "";
+            SetStatus(txtErrReport, "");
+            if (MessageBox.Show("Do you want the reports to be deleted?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
+            {
+                return;
+            }
+            device_Arm.Delete_Report_number(device, ref instring, ref err, Convert.ToInt32(txtRepFrom.Text), Convert.ToInt32(txtRepTo.Text));
+            Reports_Deleted(err);
+        }
+
+        private void btnDeleteAllReports_Click(object sender, EventArgs e)
+        {
+            string error = "";
+            TTRCommands device_Arm = new TTRCommands();
+            device_Arm.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
+            Int32 err = 0; string instring = "";
+            SetStatus(txtErrReport, "");
+            if (MessageBox.Show("Do you want to delete all reports?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
+            {
+                return;
+            }
+            device_Arm.Delete_All_Report(device, ref instring, ref err);
+            Reports_Deleted(err);
+        }
+
+        private void Reports_Deleted(int err)
+        {
+            txtErrReport.Text = err.ToString();
+            if (err == TTRCommands.Error_Response.Err_Stream_Write)
+            {
+                Msb_ErrConnection(err);
+            }
+            else if (err == TTRCommands.Error_Response.ErrNone)
+            {
+                rep = null;
+                Dgvdetail.DataSource = null;
+                DgvMaster.DataSource = null;
+            }
+            else if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
+            {
+                MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
         }
     }

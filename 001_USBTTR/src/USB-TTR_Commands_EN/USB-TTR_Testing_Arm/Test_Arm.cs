@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Net.Sockets;
 using System.Data;
-using USB_TTR.Properties;
 
 
 namespace USB_TTR

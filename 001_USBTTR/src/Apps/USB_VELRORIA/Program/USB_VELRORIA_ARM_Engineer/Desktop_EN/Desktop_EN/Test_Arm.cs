@@ -6,7 +6,7 @@ using System.IO;
 using System.Data;
 using HidSharp;
 
-namespace USB_VELRORIA
+namespace USB_TTR
 {
     public partial class Test_Arm : Form
     {
@@ -38,22 +38,22 @@ namespace USB_VELRORIA
             char Application_Status = ' ';
             int Application_Validity = 0;
 
-            VELRORIACommands objVELRORIA = new VELRORIACommands();
+            TTRCommands objVELRORIA = new TTRCommands();
 
             objVELRORIA.ReadUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), ref Name, ref Size, ref Date, ref Time, ref AppliacationAddress,
              ref Application_Status, ref Application_Validity, ref err);
-            if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+            if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+            if (err == TTRCommands.Error_Response.Err_Stream_Write)
             {
                 Msb_ErrConnection(err);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.ErrNone)
+            if (err == TTRCommands.Error_Response.ErrNone)
             {
 
                 this.txtReadName.Text = Name.Trim();
@@ -80,16 +80,16 @@ namespace USB_VELRORIA
             SetStatus(txt_UpNom, "");
             SetStatus(txtErrUserProgram, "");
             Thread.Sleep(100);
-            VELRORIACommands objVELRORIA = new VELRORIACommands();
+            TTRCommands objVELRORIA = new TTRCommands();
             objVELRORIA.ReadUserProgramsInformation(device, ref number_of_up, ref err);
             this.txtErrUserProgram.Text = err.ToString();
-            if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+            if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+            if (err == TTRCommands.Error_Response.Err_Stream_Write)
             {
                 Msb_ErrConnection(err);
                 return;
@@ -110,15 +110,15 @@ namespace USB_VELRORIA
                 return;
             }
             byte number_of_up = Convert.ToByte(txt_UpNom.Text);
-            VELRORIACommands objVELRORIA = new VELRORIACommands();
+            TTRCommands objVELRORIA = new TTRCommands();
             objVELRORIA.WriteUserProgramsInformation(device, number_of_up, ref err);
-            if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+            if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+            if (err == TTRCommands.Error_Response.Err_Stream_Write)
             {
                 Msb_ErrConnection(err);
                 return;
@@ -155,23 +155,23 @@ namespace USB_VELRORIA
             char Application_Status = Convert.ToChar(txtStatus.Text);
             byte Application_Validity = 0;
 
-            VELRORIACommands objVELRORIA = new VELRORIACommands();
+            TTRCommands objVELRORIA = new TTRCommands();
 
             objVELRORIA.WriteUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), Name, Size, Date, Time, AppliacationAddress,
              Application_Status, Application_Validity, ref err);
             this.txtErrReadUserProgramSpecification.Text = err.ToString();
-            if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+            if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+            if (err == TTRCommands.Error_Response.Err_Stream_Write)
             {
                 Msb_ErrConnection(err);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.ErrNone)
+            if (err == TTRCommands.Error_Response.ErrNone)
             {
                 Thread.Sleep(70);
                 btnReadAllUserProgramSpecification_Click(eventSender, eventArgs);
@@ -192,17 +192,17 @@ namespace USB_VELRORIA
             int NumberOfFile = 0;
             int NuberOfUserProgram = 0;
             string Reserved = "";
-            VELRORIACommands objVELRORIA = new VELRORIACommands();
+            TTRCommands objVELRORIA = new TTRCommands();
 
             objVELRORIA.ReadHardProperty(device, ref NumberOfFile, ref NuberOfUserProgram, ref Reserved, ref err);
             this.txtErrReadHardProperty.Text = err.ToString();
-            if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+            if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
                     System.Windows.Forms.MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+            if (err == TTRCommands.Error_Response.Err_Stream_Write)
             {
                 Msb_ErrConnection(err);
                 return;
@@ -221,29 +221,29 @@ namespace USB_VELRORIA
             int err = 0;
             int NumberFiles = 0;
             int NumberUserPrograms = 0;
-            VELRORIACommands objVELRORIA = new VELRORIACommands();
+            TTRCommands objVELRORIA = new TTRCommands();
             try
             {
                 objVELRORIA.ReadFilePeoperty(device, ref NumberFiles, ref NumberUserPrograms, ref dt, ref err);
                 this.txtReadErrFileProperty.Text = err.ToString();
-                if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+                if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {
                     System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     MessageBoxDefaultButton.Button1);
                     return;
                 }
-                if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+                if (err == TTRCommands.Error_Response.Err_Stream_Write)
                 {
                     Msb_ErrConnection(err);
                     return;
                 }
-                if (err == VELRORIACommands.Error_File.ERROR_MAX_NOF)
+                if (err == TTRCommands.Error_File.ERROR_MAX_NOF)
                 {
                     System.Windows.Forms.MessageBox.Show("ERROR_MAX_NOF" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                if (err != VELRORIACommands.Error_Response.ErrNone)
+                if (err != TTRCommands.Error_Response.ErrNone)
                 {
                     System.Windows.Forms.MessageBox.Show("خطا در  پایانه" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
                         System.Windows.Forms.MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
@@ -287,39 +287,39 @@ namespace USB_VELRORIA
             {
                 return;
             }
-            VELRORIACommands objVELRORIA = new VELRORIACommands();
+            TTRCommands objVELRORIA = new TTRCommands();
             objVELRORIA.Rename_File(device, old_name, new_name, ref err);
-            if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+            if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+            if (err == TTRCommands.Error_Response.Err_Stream_Write)
             {
                 Msb_ErrConnection(err);
                 return;
             }
-            if (err == VELRORIACommands.Error_Response.ErrNone)
+            if (err == TTRCommands.Error_Response.ErrNone)
             {
                 System.Windows.Forms.MessageBox.Show("تغییر نام با موفقیت انجام شد", "توجه", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information,
                             MessageBoxDefaultButton.Button1);
                 btnReadFileProperty_Click(eventSender, eventArgs);
                 return;
             }
-            if (err == VELRORIACommands.Error_File.ERROR_REPETITIVE_FILE_NAME)
+            if (err == TTRCommands.Error_File.ERROR_REPETITIVE_FILE_NAME)
             {
                 System.Windows.Forms.MessageBox.Show("موجود می باشد  " + new_name.Trim() + "  فایل" + Environment.NewLine + err.ToString() + "=کد خطا", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                             MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_File.ERROR_FILE_NOT_FOUND)
+            if (err == TTRCommands.Error_File.ERROR_FILE_NOT_FOUND)
             {
                 System.Windows.Forms.MessageBox.Show("یافت نشد  " + old_name.Trim() + " فایل " + Environment.NewLine + err.ToString() + "=کد خطا ", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                             MessageBoxDefaultButton.Button1);
                 return;
             }
-            if (err == VELRORIACommands.Error_File.InvalidFileName_Len)
+            if (err == TTRCommands.Error_File.InvalidFileName_Len)
             {
                 System.Windows.Forms.MessageBox.Show(" حداکثر تعداد کاراکتر مجاز برای نام فایل برابر با 19 کاراکتر می باشد" + Environment.NewLine + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                             MessageBoxDefaultButton.Button1);
@@ -350,23 +350,23 @@ namespace USB_VELRORIA
                     lblwait.Visible = true;
                     lblwait.Invalidate();
                     lblwait.Refresh();
-                    VELRORIACommands objVELRORIA = new VELRORIACommands();
+                    TTRCommands objVELRORIA = new TTRCommands();
                     objVELRORIA.Delete_File(device, name, deletePhysically, maxFileSize, ref err);
-                    if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+                    if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                     {
                         System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                             MessageBoxDefaultButton.Button1);
                         lblwait.Visible = false;
                         return;
                     }
-                    if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+                    if (err == TTRCommands.Error_Response.Err_Stream_Write)
                     {
                         Msb_ErrConnection(err);
                         btnReadFileProperty_Click(eventSender, eventArgs);
                         lblwait.Visible = false;
                         return;
                     }
-                    if (err == VELRORIACommands.Error_Response.ErrNone)
+                    if (err == TTRCommands.Error_Response.ErrNone)
                     {
                         System.Windows.Forms.MessageBox.Show("حذف فایل با موفقیت انجام شد", "توجه", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information,
                                     MessageBoxDefaultButton.Button1);
@@ -374,7 +374,7 @@ namespace USB_VELRORIA
                         btnReadFileProperty_Click(eventSender, eventArgs);
                     }
                     else
-                    if (err == VELRORIACommands.Error_File.ERROR_FILE_IS_OPEN)
+                    if (err == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
                     {
                         System.Windows.Forms.MessageBox.Show("باز می باشد  " + name.Trim() + "  فایل" + Environment.NewLine + err.ToString() + "=کد خطا", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                              MessageBoxDefaultButton.Button1);
@@ -382,14 +382,14 @@ namespace USB_VELRORIA
                         lblwait.Visible = false;
                     }
                     else
-                    if (err == VELRORIACommands.Error_File.ERROR_FILE_NOT_FOUND)
+                    if (err == TTRCommands.Error_File.ERROR_FILE_NOT_FOUND)
                     {
                         System.Windows.Forms.MessageBox.Show("یافت نشد  " + name.Trim() + " فایل " + Environment.NewLine + err.ToString() + "=کد خطا ", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                              MessageBoxDefaultButton.Button1);
                         lblwait.Visible = false;
                     }
                     else
-                    if (err == VELRORIACommands.Error_File.ERROR_READ_DFLASH)
+                    if (err == TTRCommands.Error_File.ERROR_READ_DFLASH)
                     {
                         System.Windows.Forms.MessageBox.Show("data خطا در خواندن از فلش " + Environment.NewLine + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                              MessageBoxDefaultButton.Button1);
@@ -427,39 +427,39 @@ namespace USB_VELRORIA
             if (System.Windows.Forms.MessageBox.Show("آیا قصد خالی کردن محتویات فایل مورد نظر را دارید؟" + Environment.NewLine + name.Trim() + " :نام فایل", "توجه",
                 System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
             {
-                VELRORIACommands objVELRORIA = new VELRORIACommands();
+                TTRCommands objVELRORIA = new TTRCommands();
                 objVELRORIA.Empty_File(device, name, ref err);
-                if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+                if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {
                     System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                        MessageBoxDefaultButton.Button1);
                     return;
                 }
-                if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+                if (err == TTRCommands.Error_Response.Err_Stream_Write)
                 {
                     Msb_ErrConnection(err);
                     return;
                 }
-                if (err == VELRORIACommands.Error_Response.ErrNone)
+                if (err == TTRCommands.Error_Response.ErrNone)
                 {
                     System.Windows.Forms.MessageBox.Show("خالی کردن فایل با موفقیت انجام شد", "توجه", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information,
                                 MessageBoxDefaultButton.Button1);
                     btnReadFileProperty_Click(eventSender, eventArgs);
                     return;
                 }
-                if (err == VELRORIACommands.Error_File.ERROR_FILE_IS_OPEN)
+                if (err == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
                 {
                     System.Windows.Forms.MessageBox.Show("باز می باشد  " + name.Trim() + "  فایل" + Environment.NewLine + err.ToString() + "=کد خطا", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                          MessageBoxDefaultButton.Button1);
                     return;
                 }
-                if (err == VELRORIACommands.Error_File.ERROR_FILE_NOT_FOUND)
+                if (err == TTRCommands.Error_File.ERROR_FILE_NOT_FOUND)
                 {
                     System.Windows.Forms.MessageBox.Show("یافت نشد  " + name.Trim() + " فایل " + Environment.NewLine + err.ToString() + "=کد خطا ", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                          MessageBoxDefaultButton.Button1);
                     return;
                 }
-                if (err == VELRORIACommands.Error_File.ERROR_READ_DFLASH)
+                if (err == TTRCommands.Error_File.ERROR_READ_DFLASH)
                 {
                     System.Windows.Forms.MessageBox.Show("data خطا در خواندن از فلش " + Environment.NewLine + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                          MessageBoxDefaultButton.Button1);
@@ -485,7 +485,7 @@ namespace USB_VELRORIA
             if (System.Windows.Forms.MessageBox.Show("آیا قصد نوشتن  محتویات جدید برای فایل مورد نظر را دارید؟" + Environment.NewLine + name.Trim() + " :نام فایل", "توجه",
                 System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
             {
-                VELRORIACommands objVELRORIA = new VELRORIACommands();
+                TTRCommands objVELRORIA = new TTRCommands();
                 Stream myStream = null;
                 OpenFileDialog openFileDialog1 = new OpenFileDialog();
                 openFileDialog1.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -530,19 +530,19 @@ namespace USB_VELRORIA
                 objVELRORIA.WriteFileBulk(device, name, buffer, ref err, ref lblFrom, ref lblTotal, ref progressBar1);
 
                 stopWatch.Stop();
-                if (err == VELRORIACommands.Error_Response.ERROR_DeviceSelected)
+                if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {
                     System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                        MessageBoxDefaultButton.Button1);
                     return;
                 }
-                if (err == VELRORIACommands.Error_Response.Err_Stream_Write)
+                if (err == TTRCommands.Error_Response.Err_Stream_Write)
                 {
                     Msb_ErrConnection(err);
                     return;
                 }
 
-                if (err == VELRORIACommands.Error_Response.ErrNone)
+                if (err == TTRCommands.Error_Response.ErrNone)
                 {
                     double elapsed = stopWatch.Elapsed.TotalSeconds;
                     string elapsedStr = string.Format("{0:0.##}", elapsed);
@@ -553,21 +553,21 @@ namespace USB_VELRORIA
                         MessageBoxDefaultButton.Button1);
                 }
                 else
-                if (err == VELRORIACommands.Error_File.ERROR_FILE_IS_OPEN)
+                if (err == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
                 {
                     System.Windows.Forms.MessageBox.Show("باز می باشد  " + name.Trim() + "  فایل" + Environment.NewLine + err.ToString() + "=کد خطا", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                          MessageBoxDefaultButton.Button1);
                     return;
                 }
                 else
-                if (err == VELRORIACommands.Error_File.ERROR_FILE_NOT_FOUND)
+                if (err == TTRCommands.Error_File.ERROR_FILE_NOT_FOUND)
                 {
                     System.Windows.Forms.MessageBox.Show("یافت نشد  " + name.Trim() + " فایل " + Environment.NewLine + err.ToString() + "=کد خطا ", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                          MessageBoxDefaultButton.Button1);
                     return;
                 }
                 else
-                if (err == VELRORIACommands.Error_File.ERROR_READ_DFLASH)
+                if (err == TTRCommands.Error_File.ERROR_READ_DFLASH)
                 {
                     System.Windows.Forms.MessageBox.Show("data خطا در خواندن از فلش " + Environment.NewLine + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                          MessageBoxDefaultButton.Button1);

@@ -1,0 +1,12 @@
+#!/usr/bin/env bash
+# Builds both programs and the tests, then runs the tests under Mono and Xvfb.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build TTR.slnx -c Release
+packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
+runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+status=0
+for tests in tests/*/bin/Release/net48/*.Tests.dll; do
+    xvfb-run -a mono "$runner" "$tests" -noappdomain || status=1
+done
+exit $status
