@@ -227,7 +227,7 @@ namespace TTR_Report
             if (errorstatus == TTRCommands.Error_Response.ErrNone)
             {
                 Timer3.Enabled = true;
-                button2_Click(sender, e);
+                button4_Click(sender, e);
             }
 
             if (errorstatus == TTRCommands.Error_Response.ERROR_DeviceSelected)
