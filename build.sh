@@ -7,6 +7,6 @@ packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //'
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 status=0
 for tests in tests/*/bin/Release/net48/*.Tests.dll; do
-    xvfb-run -a mono "$runner" "$tests" -noappdomain || status=1
+    timeout 900 xvfb-run -a mono "$runner" "$tests" -noappdomain || status=1
 done
 exit $status

@@ -156,6 +156,8 @@ namespace Microsoft.Office.Interop.Excel
             }
             set
             {
+                if (value is DBNull)
+                    value = null;
                 string text = value as string;
                 if (text != null)
                     value = text.Replace("\0", "").TrimStart('\'');   //a leading ' marks text; no NUL in a cell
