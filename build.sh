@@ -5,6 +5,8 @@ cd "$(dirname "$0")"
 dotnet build TTR.slnx -c Release
 packages=$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+# The stand-ins for the VB runtime and Windows Explorer (README)
+export MONO_PATH="$PWD/stubs/VisualBasic/bin/Release/net48" PATH="$PWD/stubs:$PATH"
 status=0
 for tests in tests/*/bin/Release/net48/*.Tests.dll; do
     timeout 900 xvfb-run -a mono "$runner" "$tests" -noappdomain || status=1
