@@ -122,41 +122,12 @@ namespace USB_TTR
         // Reads a number of NumLen bytes (low byte first) from the device
         private void Read_Number(HidDevice device, int CommandaLb, int NumLen, ref int Number, ref int ErrNom)
         {
-            ErrNom = Error_Response.ErrNone;
-            Check_Device_Connection(device, ref ErrNom);
+            byte[] pass_inputframe = Send_Frame(device, CommandaLb, new byte[0], ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
                 return;
-
-            byte[] OutFrame = Prepear_frame_part(constant_command_frame_len, CommandaLb);
-            OutFrame[frame_checksum_offset] = calculate_checksum(OutFrame);
-            OutFrame[frame_terminator_offset] = Terminator_H11;
-
-            if (write_usb(OutFrame))
-            {
-                int ErrLcl = Error_Response.ErrNone;
-                byte[] inMessage = Read_Usb_Received(ref ErrLcl);
-                if (ErrLcl == Error_Response.ErrNone)
-                {
-                    if (check_Data_Receive_Validate(OutFrame, inMessage, ref ErrLcl))
-                    {
-                        byte[] pass_inputframe = get_Receive_Data(OutFrame, inMessage);
-                        if (inMessage[frame_data_offset + 1] == 0)
-                        {
-                            Number = 0;
-                            for (int i = NumLen - 1; i >= 0; i--)
-                                Number = Number * 256 + pass_inputframe[i];
-                        }
-                        else
-                            ErrNom = pass_inputframe[0];                       //LLD Error from LLD
-                    }
-                    else
-                        ErrNom = ErrLcl;
-                }
-                else
-                    ErrNom = ErrLcl;
-            }
-            else
-                ErrNom = Error_Response.Err_Stream_Write;
+            Number = 0;
+            for (int i = NumLen - 1; i >= 0; i--)
+                Number = Number * 256 + pass_inputframe[i];
         }
 
         /*
@@ -184,7 +155,7 @@ namespace USB_TTR
         {
             byte[] Data = { Sec1, Sec2, Sec3, Sec4, Sec5 };
             UniqueID = "";
-            byte[] pass_inputframe = Send_UniqueID_Frame(device, 60116, Data, ref ErrNom);
+            byte[] pass_inputframe = Send_Frame(device, 60116, Data, ref ErrNom);
             if (ErrNom == Error_Response.ErrNone)
                 UniqueID = System.Text.Encoding.ASCII.GetString(pass_inputframe);
         }
@@ -201,12 +172,13 @@ namespace USB_TTR
             Data[1] = Sec1; Data[2] = Sec2; Data[3] = Sec3; Data[4] = Sec4; Data[5] = Sec5;
             for (int i = 0; i < UniqueID.Length; i++)
                 Data[6 + i] = Convert.ToByte(UniqueID[i]);
-            byte[] pass_inputframe = Send_UniqueID_Frame(device, 60120, Data, ref ErrNom);
+            byte[] pass_inputframe = Send_Frame(device, 60120, Data, ref ErrNom);
             if (ErrNom == Error_Response.ErrNone)
                 UniqueID_Before = System.Text.Encoding.ASCII.GetString(pass_inputframe);
         }
 
-        private byte[] Send_UniqueID_Frame(HidDevice device, int CommandaLb, byte[] Data, ref int ErrNom)
+        // Sends a command with its data; the data of the response, null on an error
+        private byte[] Send_Frame(HidDevice device, int CommandaLb, byte[] Data, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
             Check_Device_Connection(device, ref ErrNom);

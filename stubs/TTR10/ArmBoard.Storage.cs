@@ -72,9 +72,8 @@ namespace TTR10Stub
                 bulkFile = null;
         }
 
-        partial void AnswerStorage(byte[] frame, int code, byte[] data, ref bool taken)
+        void AnswerStorage(byte[] frame, int code, byte[] data)
         {
-            taken = true;
             StubFile file;
             switch (code)
             {
@@ -268,7 +267,7 @@ namespace TTR10Stub
                     }
                     break;
                 default:
-                    taken = false;
+                    Fail(frame, ERROR_SERIAL_COMMAND);
                     break;
             }
         }

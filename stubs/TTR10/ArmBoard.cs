@@ -72,20 +72,9 @@ namespace TTR10Stub
                     Ok(frame);
                     break;
                 default:
-                    AnswerStorage(frame, code, data);
+                    AnswerStorage(frame, code, data);     //files, D-flash pages and user programs
                     break;
             }
-        }
-
-        // Files, D-flash pages and user programs.
-        partial void AnswerStorage(byte[] frame, int code, byte[] data, ref bool taken);
-
-        void AnswerStorage(byte[] frame, int code, byte[] data)
-        {
-            bool taken = false;
-            AnswerStorage(frame, code, data, ref taken);
-            if (!taken)
-                Fail(frame, ERROR_SERIAL_COMMAND);
         }
 
         byte Weekday(DateTime t)
