@@ -36,6 +36,8 @@ namespace TTR10Stub
                 return;
             }
             int len = incoming[1] + incoming[2] * 256;
+            if (len < 9)
+                incoming.Clear();   //no frame is that short
             if (len < 9 || incoming.Count < len)
                 return;
             byte[] frame = incoming.GetRange(0, len).ToArray();
