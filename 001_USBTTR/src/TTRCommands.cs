@@ -505,9 +505,9 @@ namespace USB_TTR
         /*
         #Command Label:   60118
         */
-        public void Check_RTC_Validity(HidDevice device, ref byte RTCValidity)
+        public void Check_RTC_Validity(HidDevice device, ref byte RTCValidity, ref int ErrNom)
         {
-            int ErrNom = Error_Response.ErrNone;
+            ErrNom = Error_Response.ErrNone;
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
                 return;
@@ -603,7 +603,7 @@ namespace USB_TTR
                 }
             }
 
-            Y = Convert.ToInt32(Y.ToString().Substring(2, 2));
+            Y = Y % 100;
 
             int CommandaLb = 10131;
             int FrameLen = constant_command_frame_len + 1;

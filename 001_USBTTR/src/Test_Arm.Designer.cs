@@ -375,7 +375,7 @@ public    byte[] ReadModelNumber()
     var loader = new HidDeviceLoader();
      var dev = loader.GetDevices(49745, 8705, null, null).First();
     HidStream hidStream;
-    device.TryOpen(out hidStream);
+    if (!dev.TryOpen(out hidStream)) return null;
     hidStream.ReadTimeout = 10000;
     byte[] inBuffer = hidStream.Read();
 

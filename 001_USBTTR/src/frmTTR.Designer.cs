@@ -185,7 +185,7 @@ namespace USB_TTR
 			else
 			{
 				var validDigits = new char[] { '1', '2', '3' };
-				if (txtSetUP_Num.Text.IndexOfAny(validDigits) == -1)
+				if (txtSetUP_Num.Text.Length != 1 || txtSetUP_Num.Text.IndexOfAny(validDigits) == -1)
 				{
 					MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -468,7 +468,7 @@ namespace USB_TTR
 			else
 			{
 				var validDigits = new char[] { '1', '2', '3' };
-				if (txt_UpNom.Text.IndexOfAny(validDigits) == -1)
+				if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(validDigits) == -1)
 				{
 					MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					return;
@@ -500,6 +500,7 @@ namespace USB_TTR
 						catch (Exception exception)
 						{
 							MessageBox.Show(string.Concat("Cannot read file from disk. Original error: ", exception.Message));
+							return;
 						}
 						
 						finally

@@ -19,10 +19,13 @@ namespace Microsoft.Office.Interop.Excel
         public Workbooks Workbooks { get; }
         public _Worksheet ActiveSheet { get; private set; }
         public bool Visible { get; set; }
+        // Excel processes started and not quit
+        public static int Running;
 
         public Application()
         {
             Workbooks = new Workbooks(this);
+            Running++;
         }
 
         internal void NewSheet()
@@ -32,6 +35,7 @@ namespace Microsoft.Office.Interop.Excel
 
         public void Quit()
         {
+            Running--;
         }
     }
 

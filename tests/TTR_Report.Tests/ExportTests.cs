@@ -59,6 +59,7 @@ namespace TTR_Report.Tests
             using (XLWorkbook book = new XLWorkbook(Path.Combine(folder, "1_T1.xlsx")))
             {
                 IXLWorksheet sheet = book.Worksheet(1);
+                Assert.Equal(" Transformer Turns Ratio Test Report", sheet.Cell(2, 1).GetString());
                 Assert.Equal("T1", sheet.Cell(3, 3).GetString());
                 Assert.Equal("Site A", sheet.Cell(5, 3).GetString());
                 Assert.Equal("SN-1", sheet.Cell(6, 3).GetString());
@@ -89,11 +90,30 @@ namespace TTR_Report.Tests
             using (XLWorkbook book = new XLWorkbook(file))
             {
                 IXLWorksheet sheet = book.Worksheet(1);
+                Assert.Equal(" Transformer Turns Ratio Test Report", sheet.Cell(2, 1).GetString());
                 Assert.Equal("T2", sheet.Cell(3, 3).GetString());
                 Assert.Equal("SN-2", sheet.Cell(6, 3).GetString());
                 Assert.Equal("82.5", sheet.Cell(13, 6).GetString());
                 Assert.Equal("25.5", sheet.Cell(16, 6).GetString());
             }
+        }
+
+        [Fact]
+        public void A_failed_export_shows_the_error_and_quits_Excel()
+        {
+            int running = Microsoft.Office.Interop.Excel.Application.Running;
+            File.WriteAllText(Path.Combine(folder, "file"), "");
+            string missing = Path.Combine(folder, "file", "one.xlsx");     //a folder that is a file: the save fails
+            List<TTRCommands.report_type> distinct = null;
+            List<DataTable[]> tables = ttr.GetReportDataTables2(reports, ref distinct);
+            using (TTR_Reports form = new TTR_Reports())
+            {
+                typeof(TTR_Reports).GetField("rep", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, reports);
+                Assert.StartsWith("ExportToExcel: Excel file could not be saved!", Assert.Single(MessageBoxes.Answer(() => form.ExportToExcel(ttr.GetReportDataTables(reports), missing, 1))));
+                Assert.StartsWith("ExportToExcel: \n", Assert.Single(MessageBoxes.Answer(() => form.ExportToExcel(ttr.GetReportDataTables(reports), missing, 7))));
+                Assert.StartsWith("ExportToExcel: Excel file could not be saved!", Assert.Single(MessageBoxes.Answer(() => form.ExportToExcel2(tables[0], distinct[0], missing))));
+            }
+            Assert.Equal(running, Microsoft.Office.Interop.Excel.Application.Running);
         }
     }
 }

@@ -78,6 +78,7 @@ namespace USB_TTR.Tests
             DataTable master = ttr.GetmasterDataTable(rep, 2);
             Assert.Equal("2025/11/30 10:20:30", master.Rows[0]["DateTime"]);
             Assert.Equal(33f, rep[0].hv);
+            Assert.Equal(1000, new TTRCommands.USB_report_type().strct.Length);     //the reports and their bytes are not one field
             Assert.Equal(825000, rep[0].t_ratio[0]);
 
             ttr.Read_Report_number(Report, ref err, 2, 9, ref rep);
@@ -137,7 +138,8 @@ namespace USB_TTR.Tests
             Assert.StartsWith("08:30:0", time);
             Assert.Equal("Monday", day);
 
-            ttr.Write_RTC_time(Arm, 1, 21, 5, 0, "", 2031, 1, 1, ref err);
+            ttr.Write_RTC_time(Arm, 1, 21, 5, 0, "", 0, 1, 1, ref err);      //only the time: the year is not given
+            Assert.Equal(0, err);
             ttr.Read_RTC_time(Arm, 1, ref time, ref date, ref day, ref err);
             Assert.StartsWith("21:05:0", time);
             ttr.Write_RTC_time(Arm, 0, 0, 0, 0, "Friday", 2032, 1, 2, ref err);
@@ -151,8 +153,11 @@ namespace USB_TTR.Tests
             ttr.Write_RTC_time(Arm, 2, 8, 30, 0, "Someday", 2031, 6, 2, ref err);
             Assert.Equal(TTRCommands.Error_Response.Err_DayOfWeek, err);
             byte validity = 9;
-            ttr.Check_RTC_Validity(Arm, ref validity);
+            ttr.Check_RTC_Validity(Arm, ref validity, ref err);
+            Assert.Equal(0, err);
             Assert.Equal(0, validity);
+            ttr.Check_RTC_Validity(null, ref validity, ref err);
+            Assert.Equal(TTRCommands.Error_Response.ERROR_DeviceSelected, err);
         }
 
         [Fact]

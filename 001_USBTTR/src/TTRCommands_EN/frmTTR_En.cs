@@ -337,6 +337,7 @@ namespace USB_TTR
                 catch (Exception ex)
                 {
                     System.Windows.Forms.MessageBox.Show("Cannot read file from disk. Original error: " + ex.Message);
+                    return;
                 }
                 finally
                 {

@@ -643,50 +643,6 @@ namespace USB_TTR
                 armC.Read_Device_Model5(device, ref DeviceModel, ref errNum, ref lblFrom, ref lblTotal, ref progressBar1, ref output);
                 stopwatch.Stop();
                 IsFinish = true;
-                double Elapsed_duration = stopwatch.Elapsed.TotalSeconds;
-                string dur = string.Format("{0:0.##}", Elapsed_duration);
-                this.Invoke((Action)delegate {
-                    MessageBox.Show("دریافت با موفقیت انجام شد" + Environment.NewLine + "مدت زمان : " + dur + " ثانیه ", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
-                });
-
-
-                string AppRFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\RFiles";
-                string strSelectedField = "test758.txt";
-                string sText = string.Join(" , ", output.Select(b => b.ToString()));
-
-                string path = AppRFile + "\\" + strSelectedField.Trim();
-
-                if (!File.Exists(path))
-                {
-                    File.Create(path).Close();
-                    System.IO.StreamWriter myFile = new System.IO.StreamWriter(path);
-                    myFile.Write(sText);
-                    myFile.Close();
-                    this.Invoke((Action)delegate
-                    {
-                        MessageBox.Show("Read Data Successfully\r\n" + "فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "ایجاد شد");
-                    });
-
-                    string argument11 = path;
-                    string x11 = "/select, \"" + argument11 + "\"";
-                    Process.Start("explorer.exe", x11);
-                }
-                else
-                {
-                    if (MessageBox.Show("فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "وجود دارد" + "\r\n" + "آیا روی فایل موجود بازنویسی شود؟", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
-                    {
-                        File.Create(path).Close();
-                        System.IO.StreamWriter myFile = new System.IO.StreamWriter(path);
-                        myFile.Write(sText);
-                        myFile.Close();
-                        MessageBox.Show("Read Data Successfully\r\n" + "فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "ایجاد شد");
-                        string argument2 = path;
-                        string x2 = "/select, \"" + argument2 + "\"";
-                        Process.Start("explorer.exe", x2);
-                    }
-
-                }
-
                 Thread.Sleep(100);
                 SetText(txtErrDeviceModel, errNum.ToString());
                 if (errNum == TTRCommands.Error_Response.Err_Stream_Write)
@@ -696,6 +652,49 @@ namespace USB_TTR
                 }
                 else if (errNum == TTRCommands.Error_Response.ErrNone)
                 {
+                    double Elapsed_duration = stopwatch.Elapsed.TotalSeconds;
+                    string dur = string.Format("{0:0.##}", Elapsed_duration);
+                    this.Invoke((Action)delegate {
+                        MessageBox.Show("دریافت با موفقیت انجام شد" + Environment.NewLine + "مدت زمان : " + dur + " ثانیه ", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
+                    });
+
+
+                    string AppRFile = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\RFiles";
+                    string strSelectedField = "test758.txt";
+                    string sText = string.Join(" , ", output.Select(b => b.ToString()));
+
+                    string path = AppRFile + "\\" + strSelectedField.Trim();
+
+                    if (!File.Exists(path))
+                    {
+                        File.Create(path).Close();
+                        System.IO.StreamWriter myFile = new System.IO.StreamWriter(path);
+                        myFile.Write(sText);
+                        myFile.Close();
+                        this.Invoke((Action)delegate
+                        {
+                            MessageBox.Show("Read Data Successfully\r\n" + "فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "ایجاد شد");
+                        });
+
+                        string argument11 = path;
+                        string x11 = "/select, \"" + argument11 + "\"";
+                        Process.Start("explorer.exe", x11);
+                    }
+                    else
+                    {
+                        if (MessageBox.Show("فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "وجود دارد" + "\r\n" + "آیا روی فایل موجود بازنویسی شود؟", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                        {
+                            File.Create(path).Close();
+                            System.IO.StreamWriter myFile = new System.IO.StreamWriter(path);
+                            myFile.Write(sText);
+                            myFile.Close();
+                            MessageBox.Show("Read Data Successfully\r\n" + "فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "ایجاد شد");
+                            string argument2 = path;
+                            string x2 = "/select, \"" + argument2 + "\"";
+                            Process.Start("explorer.exe", x2);
+                        }
+
+                    }
                 }
                 else if (errNum == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {

@@ -14,6 +14,7 @@ namespace TTR_Report
         public void ExportToExcel2(System.Data.DataTable[] mdt,TTRCommands.report_type rp, string excelFilePath = null,int Repindex =0)
         {
             int samp_title = 9;
+            Microsoft.Office.Interop.Excel.Application excelApp = null;
             try
             {
                 if ((mdt == null) || (mdt.Length == 0))
@@ -24,7 +25,7 @@ namespace TTR_Report
                
 
                 // load excel, and create a new workbook
-                var excelApp = new Microsoft.Office.Interop.Excel.Application();
+                excelApp = new Microsoft.Office.Interop.Excel.Application();
                 excelApp.Workbooks.Add();
 
                 // single worksheet
@@ -76,7 +77,7 @@ namespace TTR_Report
                 workSheet.Range[workSheet.Cells[7, 3], workSheet.Cells[7, 4]].Merge();
 
 
-                workSheet.Cells[2, 4] = " Transformer Turns Ratio Test Report";
+                workSheet.Cells[2, 1] = " Transformer Turns Ratio Test Report";
                 workSheet.Range[workSheet.Cells[2, 1], workSheet.Cells[2, 8]].Merge();
                 
                 
@@ -289,6 +290,7 @@ namespace TTR_Report
                     {
                         MessageBox.Show("ExportToExcel: Excel file could not be saved! Check filepath.\n"
                             + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        excelApp.Quit();
                     }
                 }
                 else
@@ -299,6 +301,7 @@ namespace TTR_Report
             catch (Exception ex)
             {
                 MessageBox.Show("ExportToExcel: \n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                if (excelApp != null) excelApp.Quit();
             }
         }
     }

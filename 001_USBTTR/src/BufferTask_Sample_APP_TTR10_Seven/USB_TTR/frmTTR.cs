@@ -305,9 +305,9 @@ namespace USB_TTR
         #region ScriptDevelopper
         public byte[] ReadModelNumber()
         {
-            (new HidDeviceLoader()).GetDevices(0xC251, 0x2201).First();
+            HidDevice dev = (new HidDeviceLoader()).GetDevices(0xC251, 0x2201).First();
             HidStream stream;
-            device.TryOpen(out stream);
+            if (!dev.TryOpen(out stream)) return null;
             stream.ReadTimeout = 10000;
             return stream.Read();
         }
@@ -529,7 +529,7 @@ namespace USB_TTR
                 return;
             }
             char[] myChr = { '1', '2', '3' };
-            if (txtNOAPPRead.Text.IndexOfAny(myChr) == -1)
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(myChr) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
@@ -641,7 +641,7 @@ namespace USB_TTR
 
             int rx_ERRORCODE = 0;
             char[] myChr = { '1', '2', '3' };
-            if (txt_UpNom.Text.IndexOfAny(myChr) == -1)
+            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(myChr) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
@@ -682,7 +682,7 @@ namespace USB_TTR
             }
 
             char[] myChr = { '1', '2', '3' };
-            if (txtNOAPPRead.Text.IndexOfAny(myChr) == -1)
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(myChr) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;

@@ -58,8 +58,9 @@ namespace USB_TTR
             txtDate.Text = windowsdate;
             txtTime.Text = windowstime;
             SetStatus(lblRTCStat, "");
-            rq.Check_RTC_Validity(device, ref err_val);
-            if (err_val == 0)
+            rq.Check_RTC_Validity(device, ref err_val, ref err);
+            txtReadDateTimeErr.Text = err.ToString();
+            if (err == TTRCommands.Error_Response.ErrNone && err_val == 0)
             {
                 lblRTCStat.Text = "RTC Is Valid";
                 lblRTCStat.ForeColor = Color.Green;
@@ -262,7 +263,7 @@ namespace USB_TTR
                 return;
             }
             char[] charsToTrim = { '1', '2', '3' };
-            if (txt_UpNom.Text.IndexOfAny(charsToTrim) == -1)
+            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(charsToTrim) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
@@ -295,6 +296,7 @@ namespace USB_TTR
                 catch (Exception ex)
                 {
                     MessageBox.Show("Cannot read file from disk. Original error: " + ex.Message);
+                    return;
                 }
                 finally
                 {
@@ -529,6 +531,7 @@ namespace USB_TTR
                     catch (Exception ex)
                     {
                         MessageBox.Show("Cannot read file from disk. Original error: " + ex.Message);
+                        return;
                     }
                     finally
                     {

@@ -194,6 +194,7 @@ namespace USB_TTR
                 catch (Exception ex)
                 {
                     MessageBox.Show("Cannot read file from disk. Original error: " + ex.Message);
+                    return;
                 }
                 finally
                 {

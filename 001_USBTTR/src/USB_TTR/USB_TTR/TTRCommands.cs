@@ -78,7 +78,7 @@ namespace USB_TTR
 
           [System.Runtime.InteropServices.FieldOffset(0)]  
             public TTRCommands.complete_report_type[] strct = new complete_report_type[1000];
-          [System.Runtime.InteropServices.FieldOffset(0)]  
+          [System.Runtime.InteropServices.FieldOffset(8)]  
              public byte[] array = new byte[100000];
         } ;
 

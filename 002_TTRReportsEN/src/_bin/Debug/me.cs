@@ -16,6 +16,7 @@ namespace TTR_Report
         public void ExportToExcel(System.Data.DataTable[] mdt, string excelFilePath = null, int Repindex = 0)
         {
             int headerRow = 9;
+            Microsoft.Office.Interop.Excel.Application excelApp = null;
 
             try
             {
@@ -25,7 +26,7 @@ namespace TTR_Report
                 }
 
                 // load excel, and create a new workbook
-                var excelApp = new Microsoft.Office.Interop.Excel.Application();
+                excelApp = new Microsoft.Office.Interop.Excel.Application();
                 excelApp.Workbooks.Add(Type.Missing);
 
                 // Excel has been created. 
@@ -76,7 +77,7 @@ namespace TTR_Report
                 workSheet.Cells[7, 4] = null;
                 workSheet.Range[workSheet.Cells[7, 3], workSheet.Cells[7, 4]].Merge();
 
-                workSheet.Cells[2, 4] = " Transformer Turns Ratio Test Report";
+                workSheet.Cells[2, 1] = " Transformer Turns Ratio Test Report";
                 workSheet.Range[workSheet.Cells[2, 1], workSheet.Cells[2, 8]].Merge();
 
                 workSheet.Cells[3, 5] = "Vector Group  :";
@@ -287,6 +288,7 @@ namespace TTR_Report
                     {
                         MessageBox.Show("ExportToExcel: Excel file could not be saved! Check filepath.\n"
                             + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                        excelApp.Quit();
                     }
                 }
                 else
@@ -298,6 +300,7 @@ namespace TTR_Report
             catch (Exception ex)
             {
                 MessageBox.Show("ExportToExcel: \n" + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                if (excelApp != null) excelApp.Quit();
             }
 
         }

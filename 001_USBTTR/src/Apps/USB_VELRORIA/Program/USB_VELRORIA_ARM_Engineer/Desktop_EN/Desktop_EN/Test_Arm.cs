@@ -21,7 +21,7 @@ namespace USB_TTR
                 return;
             }
             char[] s = new char[] { '1', '2', '3' };
-            if (txtNOAPPRead.Text.IndexOfAny(s) == -1)
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(s) == -1)
             {
                 System.Windows.Forms.MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -103,7 +103,7 @@ namespace USB_TTR
             Thread.Sleep(100);
             int err = 0;
             char[] s = new char[] { '1', '2', '3' };
-            if (txt_UpNom.Text.IndexOfAny(s) == -1)
+            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(s) == -1)
             {
                 System.Windows.Forms.MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -140,7 +140,7 @@ namespace USB_TTR
                 return;
             }
             char[] s = new char[] { '1', '2', '3' };
-            if (txtNOAPPRead.Text.IndexOfAny(s) == -1)
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(s) == -1)
             {
                 System.Windows.Forms.MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -507,6 +507,7 @@ namespace USB_TTR
                     catch (Exception ex)
                     {
                         System.Windows.Forms.MessageBox.Show("Cannot read file from disk. Original error: " + ex.Message);
+                        return;
                     }
                     finally
                     {
