@@ -3,14 +3,6 @@ using System.Threading;
 using HidSharp;
 using System.IO;
 using System.Security.Cryptography;
-using int64 = System.Int64;
-using double64 = System.Double;
-using byte8 = System.Byte;
-using int8 = System.SByte;
-using int16 = System.Int16;
-using int32 = System.Int32;
-using UInt16 = System.UInt16;
-using bool8 = System.Boolean;
 
 
 namespace USB_TTR
@@ -268,7 +260,7 @@ namespace USB_TTR
         #Parameters    :   No of up
         #Return        :   File Name, File Size , Reserve Date , Reserve Time, Strat Address , File Status , CheckSum , Error code
         */
-        public void ReadUserProgramsSpecification(HidDevice device, byte8 UpNum, ref string FName, ref Int64 FSize, ref string RDate, ref string RTime, ref int StartAdd, ref char Status, ref int CheckSum, ref int ErrNom)
+        public void ReadUserProgramsSpecification(HidDevice device, byte UpNum, ref string FName, ref Int64 FSize, ref string RDate, ref string RTime, ref int StartAdd, ref char Status, ref int CheckSum, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
 
@@ -694,9 +686,9 @@ namespace USB_TTR
         #Call Example :   device.WriteUserProgramsSpecification(RTC1.USB_Device, UpNum ,FName, FSize ,RDate ,RTime, S_Address,status, Check_Sum ,ref ErrNo);
         #Parameters    :   "up number", "File Name" ,"File Size" ,"Reserve Date" ,"Reserve Time" ,"Start Address" ,"File Status" ,"Check Sum" ,"Error"
         */
-        public void WriteUserProgramsSpecification(HidDevice device, byte8 UpNum, string FName, Int64 FSize, string RDate, string RTime, int StartAdd, char Status, byte8 CheckSum, ref int ErrNom)
+        public void WriteUserProgramsSpecification(HidDevice device, byte UpNum, string FName, Int64 FSize, string RDate, string RTime, int StartAdd, char Status, byte CheckSum, ref int ErrNom)
         {
-            byte8 LocalVariable;
+            byte i;
 
             int CommandaLb = 10112;
             int FrameLen = constant_command_frame_len + 1 + 20 + 2 + 8 + 6 + 3 + 1 + 1;
@@ -730,12 +722,12 @@ namespace USB_TTR
                 return;
             }
 
-            for (LocalVariable = 0; LocalVariable < 20; LocalVariable++)
+            for (i = 0; i < 20; i++)
             {
-                Pass_OutFrame[offset + LocalVariable] = Convert.ToByte(FName[LocalVariable]);
-                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + LocalVariable]);
+                Pass_OutFrame[offset + i] = Convert.ToByte(FName[i]);
+                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + i]);
             }
-            offset += LocalVariable;
+            offset += i;
 
             if (FSize > 65535)
                 FSize = 65535;
@@ -745,19 +737,19 @@ namespace USB_TTR
             CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + 1]);
             offset += 2;
 
-            for (LocalVariable = 0; LocalVariable < 8; LocalVariable++)
+            for (i = 0; i < 8; i++)
             {
-                Pass_OutFrame[offset + LocalVariable] = Convert.ToByte(RDate[LocalVariable]);
-                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + LocalVariable]);
+                Pass_OutFrame[offset + i] = Convert.ToByte(RDate[i]);
+                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + i]);
             }
-            offset += LocalVariable;
+            offset += i;
 
-            for (LocalVariable = 0; LocalVariable < 6; LocalVariable++)
+            for (i = 0; i < 6; i++)
             {
-                Pass_OutFrame[offset + LocalVariable] = Convert.ToByte(RTime[LocalVariable]);
-                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + LocalVariable]);
+                Pass_OutFrame[offset + i] = Convert.ToByte(RTime[i]);
+                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + i]);
             }
-            offset += LocalVariable;
+            offset += i;
 
             Pass_OutFrame[offset] = Convert.ToByte(StartAdd % 256);
             CheckSum ^= Convert.ToByte(Pass_OutFrame[offset]);
@@ -810,7 +802,7 @@ namespace USB_TTR
         #Parameters    :   UpNo ,Status ,ErrNo
         #Return        :   ErrNo
         */
-        public void Set_User_Program_Status(HidDevice device, byte8 UpNum, char Status, ref int ErrNom)
+        public void Set_User_Program_Status(HidDevice device, byte UpNum, char Status, ref int ErrNom)
         {
             int CommandaLb = 60110;
             int DataLen = 1 + 1;                                         //To contain UpNo Length and Status Length
@@ -864,7 +856,7 @@ namespace USB_TTR
         #Call Example :   device.ReadUserProgramsInformation(USB_Device, ref upnum, ref ErrNo);
         #Return        :   Number of the User Program - Error Code
         */
-        public void ReadUserProgramsInformation(HidDevice device, ref byte8 UpNum, ref int ErrNom)
+        public void ReadUserProgramsInformation(HidDevice device, ref byte UpNum, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
 
@@ -913,7 +905,7 @@ namespace USB_TTR
                 ErrNom = Error_Response.Err_Stream_Write;
         }
 
-        public void WriteUserProgramsInformation(HidDevice device, byte8 UpNum, ref int ErrNom)
+        public void WriteUserProgramsInformation(HidDevice device, byte UpNum, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
 
@@ -967,7 +959,7 @@ namespace USB_TTR
         */
         public void WriteUserProgramData(HidDevice device, string FileName, byte[] filedata, byte programno, ref int ErrNom)
         {
-            byte8 Check_Sum = 0;
+            byte Check_Sum = 0;
 
             byte MinimumUpNumber = 1;
             byte MaximumUpNumber = 3;
