@@ -23,9 +23,9 @@ namespace TTR_Report
             {
                 return;
             }
-            TTRCommands T = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             DataTable[] dts = new DataTable[rep.Length];
-            dts = T.GetReportDataTables(rep);
+            dts = ttrCommands.GetReportDataTables(rep);
             if (DgvMaster.SelectedRows.Count < 1)
             {
                 MessageBox.Show("سطری انتخاب نشده است", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -79,7 +79,7 @@ namespace TTR_Report
             {
                 return;
             }
-            TTRCommands T = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
             if (DgvMaster.SelectedRows.Count < 1)
             {
@@ -107,7 +107,7 @@ namespace TTR_Report
 
                 List<DataTable[]> Ldts = new List<DataTable[]>();
                 List<TTRCommands.report_type> distinctProductList = null;
-                Ldts = T.GetReportDataTables2(selRowSrls, ref distinctProductList);
+                Ldts = ttrCommands.GetReportDataTables2(selRowSrls, ref distinctProductList);
                 if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
                 {
                     pBWait.Visible = true;

@@ -57,7 +57,7 @@ namespace TTR_Report
 
                
 
-                TTRCommands cmd = new TTRCommands();
+                TTRCommands ttrCommands = new TTRCommands();
                 workSheet.Cells[5, 3] = rp.location;
                 workSheet.Cells[5, 4] = null;
                 workSheet.Range[workSheet.Cells[5, 3], workSheet.Cells[5, 4]].Merge();
@@ -84,7 +84,7 @@ namespace TTR_Report
 
                 workSheet.Cells[3, 5] = "Vector Group  :";
                 workSheet.Range[workSheet.Cells[3, 5], workSheet.Cells[3, 6]].Merge();
-                workSheet.Cells[3, 7] = cmd.Get_VectorName(rp.vector);
+                workSheet.Cells[3, 7] = ttrCommands.Get_VectorName(rp.vector);
                 workSheet.Cells[3, 8] = null;
                 workSheet.Range[workSheet.Cells[3, 7], workSheet.Cells[3, 8]].Merge();
                 workSheet.Cells[4, 5] = "Highside Voltage  :";

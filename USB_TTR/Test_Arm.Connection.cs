@@ -40,8 +40,8 @@ namespace USB_TTR
                 return;
             }
 
-            TTRCommands rq = new TTRCommands();
-            rq.Read_RTC_time(device, Mode, ref windowstime, ref windowsdate, ref windowsday, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Read_RTC_time(device, Mode, ref windowstime, ref windowsdate, ref windowsday, ref err);
             txtReadDateTimeErr.Text = err.ToString();
             if (err == TTRCommands.Error_Response.Err_Stream_Write)
             {
@@ -58,7 +58,7 @@ namespace USB_TTR
             txtDate.Text = windowsdate;
             txtTime.Text = windowstime;
             SetStatus(lblRTCStat, "");
-            rq.Check_RTC_Validity(device, ref err_val, ref err);
+            ttrCommands.Check_RTC_Validity(device, ref err_val, ref err);
             txtReadDateTimeErr.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ErrNone && err_val == 0)
             {
@@ -162,8 +162,8 @@ namespace USB_TTR
                 return;
             }
             string inin = "";
-            TTRCommands qq = new TTRCommands();
-            qq.select_Device("ZENREMEX USB HID", ref device, ref inin, ref P_id, ref V_id);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.select_Device("ZENREMEX USB HID", ref device, ref inin, ref P_id, ref V_id);
             if (device == null)
             {
                 lblConnection.Text = "No Connection";
@@ -181,8 +181,8 @@ namespace USB_TTR
             int err = 0;
             string data = "";
 
-            TTRCommands qq = new TTRCommands();
-            qq.ReadUniqueID(device, 26, 12, 200, 89, 18, ref data, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ReadUniqueID(device, 26, 12, 200, 89, 18, ref data, ref err);
             txtErrUniqueID.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ErrNone)
             {
@@ -228,8 +228,8 @@ namespace USB_TTR
             string readuniqueidBeforeChangeIt = "";
 
 
-            TTRCommands qq = new TTRCommands();
-            qq.WriteUniqueID(device, chkEraseSector.Checked, 26, 12, 200, 89, 19, dataToWrite, ref readuniqueidBeforeChangeIt, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteUniqueID(device, chkEraseSector.Checked, 26, 12, 200, 89, 19, dataToWrite, ref readuniqueidBeforeChangeIt, ref err);
             txtErrUniqueID.Text = err.ToString();
             txtErrBeforeUniqueID.Text = readuniqueidBeforeChangeIt;
             if (err == TTRCommands.Error_Response.ErrNone)
@@ -271,7 +271,7 @@ namespace USB_TTR
 
             byte[] fileByteArray = null;
             int err = 0;
-            TTRCommands qq = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             Stream stream = null;
             OpenFileDialog open = new OpenFileDialog();
             string filename = "";
@@ -314,14 +314,14 @@ namespace USB_TTR
             }
             if (MessageBox.Show("ارسال برنامه انجام شود؟" + Environment.NewLine + filename.Trim() + " :نام برنامه" + Environment.NewLine + txt_UpNom.Text.Trim() + " :شماره برنامه ", "توجه", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes) return;
 
-            qq.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
-            qq.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            ttrCommands.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
 
             SetStatus(lblfrom2, "");
             SetStatus(lbltotal2, "");
             Thread.Sleep(50);
             var stopwatch2 = System.Diagnostics.Stopwatch.StartNew();
-            qq.WriteUserProgramData(device, filename, born, fileByteArray, Convert.ToByte(txt_UpNom.Text), ref err,
+            ttrCommands.WriteUserProgramData(device, filename, born, fileByteArray, Convert.ToByte(txt_UpNom.Text), ref err,
                 ref lblfrom2, ref lbltotal2, ref progressBar2);
             stopwatch2.Stop();
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
@@ -367,8 +367,8 @@ namespace USB_TTR
             if (txtErrUserProgram.Text != "0") return;
             int err = 0;
             byte removewp = 0;
-            TTRCommands qq = new TTRCommands();
-            qq.ExecuteUserProgram(device, removewp, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ExecuteUserProgram(device, removewp, ref err);
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -393,8 +393,8 @@ namespace USB_TTR
             int err = 0;
             SetStatus(txtErrConnectToH10, "");
             Thread.Sleep(100);
-            TTRCommands qq = new TTRCommands();
-            qq.ConnectToH11(device, 3, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ConnectToH11(device, 3, ref err);
             if (err == TTRCommands.Error_Response.ErrNone)
             {
                 txtErrConnectToH10.Text = err.ToString();
@@ -417,10 +417,10 @@ namespace USB_TTR
         private void ConnetT0H11()
         {
             int err = 0;
-            TTRCommands qq = new TTRCommands();
-            qq.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
-            qq.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
-            qq.ConnectToH11(device, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            ttrCommands.ConnectToH11(device, ref err);
             txtErrConnectToH10.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ErrNone)
             {
@@ -457,8 +457,8 @@ namespace USB_TTR
                 char status = ' ';
                 int checksum = 0;
 
-                TTRCommands qq = new TTRCommands();
-                qq.ReadUserProgramsSpecification(device, Convert.ToByte(ii), ref name, ref size, ref date, ref time, 
+                TTRCommands ttrCommands = new TTRCommands();
+                ttrCommands.ReadUserProgramsSpecification(device, Convert.ToByte(ii), ref name, ref size, ref date, ref time, 
                     ref startadd, ref status, ref checksum, ref err);
                 if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {

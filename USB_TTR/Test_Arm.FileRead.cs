@@ -28,17 +28,17 @@ namespace USB_TTR
             byte[] BytesReadHole = null;
             int response = 0;
 
-            TTRCommands tmpTTR = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
             Stopwatch sw = Stopwatch.StartNew();
 
             if (chkUpdateLbl.Checked == true)
             {
-                tmpTTR.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response, ref lblFrom, ref lblTotal, ref progressBar1);
+                ttrCommands.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response, ref lblFrom, ref lblTotal, ref progressBar1);
             }
             else
             {
-                tmpTTR.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response);
+                ttrCommands.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response);
             }
 
             sw.Stop();
@@ -126,17 +126,17 @@ namespace USB_TTR
             byte[] BytesReadHole = null;
             int response = 0;
 
-            TTRCommands tmpTTR = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
             Stopwatch sw = Stopwatch.StartNew();
 
             if (chkUpdateLbl.Checked == true)
             {
-                tmpTTR.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response, ref lblFrom, ref lblTotal, ref progressBar1);
+                ttrCommands.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response, ref lblFrom, ref lblTotal, ref progressBar1);
             }
             else
             {
-                tmpTTR.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response);
+                ttrCommands.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response);
             }
 
             sw.Stop();
@@ -225,8 +225,8 @@ namespace USB_TTR
 
             if (!File.Exists(strFilePathBaseOnReqOffset))
             {
-                TTRCommands ttr = new TTRCommands();
-                ttr.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+                TTRCommands ttrCommands = new TTRCommands();
+                ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
 
                 SetStatus(lblFrom, "");
                 SetStatus(lblTotal, "");
@@ -234,11 +234,11 @@ namespace USB_TTR
 
                 if (chkUpdateLbl.Checked == true)
                 {
-                    ttr.ReadFile(device, selectFileName, selectFileOffset, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref BytesReadHole, ref response, ref lblFrom, ref lblTotal, ref progressBar1);
+                    ttrCommands.ReadFile(device, selectFileName, selectFileOffset, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref BytesReadHole, ref response, ref lblFrom, ref lblTotal, ref progressBar1);
                 }
                 else
                 {
-                    ttr.ReadFile(device, selectFileName, selectFileOffset, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref BytesReadHole, ref response, ref progressBar1);
+                    ttrCommands.ReadFile(device, selectFileName, selectFileOffset, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref BytesReadHole, ref response, ref progressBar1);
                 }
 
                 if (response == TTRCommands.Error_Response.ERROR_DeviceSelected)
@@ -324,10 +324,10 @@ namespace USB_TTR
                 return;
             }
             string selectFileName = dgvReadFileProperty.CurrentRow.Cells["Name"].Value.ToString();
-            TTRCommands tmpTTR = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
 
-            tmpTTR.Open_File(device, selectFileName, ref response);
+            ttrCommands.Open_File(device, selectFileName, ref response);
 
             if (response == TTRCommands.Error_Response.ErrNone)
             {
@@ -354,8 +354,8 @@ namespace USB_TTR
             int sectornum = 0;
             int offset = 0;
 
-            TTRCommands tmpTTR = new TTRCommands();
-            tmpTTR.Read_First_Empty_Sector(device, ref sectornum, ref offset, ref response);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Read_First_Empty_Sector(device, ref sectornum, ref offset, ref response);
             if (response == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Constants.vbCrLf + "Error code :" + response, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -391,8 +391,8 @@ namespace USB_TTR
             int response = 0;
             char myChar = Convert.ToChar(cmbSetUP_Status.Text);
 
-            TTRCommands tmpttr = new TTRCommands();
-            tmpttr.Set_User_Program_Status(device, Convert.ToByte(txtSetUP_Num.Text), myChar, ref response);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Set_User_Program_Status(device, Convert.ToByte(txtSetUP_Num.Text), myChar, ref response);
             txtErrSetUP.Text = response.ToString();
             if (response == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -413,8 +413,8 @@ namespace USB_TTR
         private void btnCloseAllFiles_Click(object sender, EventArgs e)
         {
             int response = 0;
-            TTRCommands tmpTTR = new TTRCommands();
-            tmpTTR.Close_All_Files(device, ref response);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Close_All_Files(device, ref response);
             if (response == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Constants.vbCrLf + "Error code :" + response, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -454,8 +454,8 @@ namespace USB_TTR
             int nouc = Convert.ToInt32(txtNOUC.Text);
            
 
-            TTRCommands tmpTTR = new TTRCommands();
-            tmpTTR.WriteHardProperty(device, nof, nouc, ref response);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteHardProperty(device, nof, nouc, ref response);
             if (response == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Constants.vbCrLf + "Error code :" + response, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -498,10 +498,10 @@ namespace USB_TTR
 
             if (!File.Exists(strFilePathBaseOnReqOffset))
             {
-                TTRCommands ttr = new TTRCommands();
-                ttr.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+                TTRCommands ttrCommands = new TTRCommands();
+                ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
 
-                ttr.ReadDFlashPage(device, pageno, pageoffs, numbytes, ref BytesReadHole, ref response);
+                ttrCommands.ReadDFlashPage(device, pageno, pageoffs, numbytes, ref BytesReadHole, ref response);
                 if (response == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {
                     MessageBox.Show("No device selected" + Constants.vbCrLf + "Error code :" + response, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -599,12 +599,12 @@ namespace USB_TTR
             int pageno = Convert.ToInt32(txtPageOrSectorOrBlockNo.Text);
 
             int erasetype = Convert.ToInt32( cmbEraseType.SelectedIndex +1);
-            TTRCommands ttr = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
-            ttr.WriteTimeOut = 20000;
-            ttr.ReadTimeOut = 100000;
+            ttrCommands.WriteTimeOut = 20000;
+            ttrCommands.ReadTimeOut = 100000;
 
-            ttr.Erase_Dflash(device, erasetype, pageno, ref response);
+            ttrCommands.Erase_Dflash(device, erasetype, pageno, ref response);
             
             if ((response == TTRCommands.Error_Response.ERROR_DeviceSelected))
             {

@@ -38,9 +38,9 @@ namespace USB_TTR
             char Application_Status = ' ';
             int Application_Validity = 0;
 
-            TTRCommands objVELRORIA = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
-            objVELRORIA.ReadUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), ref Name, ref Size, ref Date, ref Time, ref AppliacationAddress,
+            ttrCommands.ReadUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), ref Name, ref Size, ref Date, ref Time, ref AppliacationAddress,
              ref Application_Status, ref Application_Validity, ref err);
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -80,8 +80,8 @@ namespace USB_TTR
             SetStatus(txt_UpNom, "");
             SetStatus(txtErrUserProgram, "");
             Thread.Sleep(100);
-            TTRCommands objVELRORIA = new TTRCommands();
-            objVELRORIA.ReadUserProgramsInformation(device, ref number_of_up, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ReadUserProgramsInformation(device, ref number_of_up, ref err);
             this.txtErrUserProgram.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -110,8 +110,8 @@ namespace USB_TTR
                 return;
             }
             byte number_of_up = Convert.ToByte(txt_UpNom.Text);
-            TTRCommands objVELRORIA = new TTRCommands();
-            objVELRORIA.WriteUserProgramsInformation(device, number_of_up, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteUserProgramsInformation(device, number_of_up, ref err);
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK,
@@ -155,9 +155,9 @@ namespace USB_TTR
             char Application_Status = Convert.ToChar(txtStatus.Text);
             byte Application_Validity = 0;
 
-            TTRCommands objVELRORIA = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
-            objVELRORIA.WriteUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), Name, Size, Date, Time, AppliacationAddress,
+            ttrCommands.WriteUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), Name, Size, Date, Time, AppliacationAddress,
              Application_Status, Application_Validity, ref err);
             this.txtErrReadUserProgramSpecification.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
@@ -192,9 +192,9 @@ namespace USB_TTR
             int NumberOfFile = 0;
             int NuberOfUserProgram = 0;
             string Reserved = "";
-            TTRCommands objVELRORIA = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
 
-            objVELRORIA.ReadHardProperty(device, ref NumberOfFile, ref NuberOfUserProgram, ref Reserved, ref err);
+            ttrCommands.ReadHardProperty(device, ref NumberOfFile, ref NuberOfUserProgram, ref Reserved, ref err);
             this.txtErrReadHardProperty.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -221,10 +221,10 @@ namespace USB_TTR
             int err = 0;
             int NumberFiles = 0;
             int NumberUserPrograms = 0;
-            TTRCommands objVELRORIA = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             try
             {
-                objVELRORIA.ReadFilePeoperty(device, ref NumberFiles, ref NumberUserPrograms, ref dt, ref err);
+                ttrCommands.ReadFilePeoperty(device, ref NumberFiles, ref NumberUserPrograms, ref dt, ref err);
                 this.txtReadErrFileProperty.Text = err.ToString();
                 if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {
@@ -287,8 +287,8 @@ namespace USB_TTR
             {
                 return;
             }
-            TTRCommands objVELRORIA = new TTRCommands();
-            objVELRORIA.Rename_File(device, old_name, new_name, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Rename_File(device, old_name, new_name, ref err);
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
@@ -350,8 +350,8 @@ namespace USB_TTR
                     lblwait.Visible = true;
                     lblwait.Invalidate();
                     lblwait.Refresh();
-                    TTRCommands objVELRORIA = new TTRCommands();
-                    objVELRORIA.Delete_File(device, name, deletePhysically, maxFileSize, ref err);
+                    TTRCommands ttrCommands = new TTRCommands();
+                    ttrCommands.Delete_File(device, name, deletePhysically, maxFileSize, ref err);
                     if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                     {
                         System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
@@ -427,8 +427,8 @@ namespace USB_TTR
             if (System.Windows.Forms.MessageBox.Show("آیا قصد خالی کردن محتویات فایل مورد نظر را دارید؟" + Environment.NewLine + name.Trim() + " :نام فایل", "توجه",
                 System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
             {
-                TTRCommands objVELRORIA = new TTRCommands();
-                objVELRORIA.Empty_File(device, name, ref err);
+                TTRCommands ttrCommands = new TTRCommands();
+                ttrCommands.Empty_File(device, name, ref err);
                 if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {
                     System.Windows.Forms.MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
@@ -485,7 +485,7 @@ namespace USB_TTR
             if (System.Windows.Forms.MessageBox.Show("آیا قصد نوشتن  محتویات جدید برای فایل مورد نظر را دارید؟" + Environment.NewLine + name.Trim() + " :نام فایل", "توجه",
                 System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == System.Windows.Forms.DialogResult.Yes)
             {
-                TTRCommands objVELRORIA = new TTRCommands();
+                TTRCommands ttrCommands = new TTRCommands();
                 Stream myStream = null;
                 OpenFileDialog openFileDialog1 = new OpenFileDialog();
                 openFileDialog1.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -521,14 +521,14 @@ namespace USB_TTR
                 {
                     return;
                 }
-                objVELRORIA.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
-                objVELRORIA.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
+                ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+                ttrCommands.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
                 SetStatus(lblFrom, "");
                 SetStatus(lblTotal, "");
                 Thread.Sleep(50);
                 stopWatch = Stopwatch.StartNew();
 
-                objVELRORIA.WriteFileBulk(device, name, buffer, ref err, ref lblFrom, ref lblTotal, ref progressBar1);
+                ttrCommands.WriteFileBulk(device, name, buffer, ref err, ref lblFrom, ref lblTotal, ref progressBar1);
 
                 stopWatch.Stop();
                 if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)

@@ -70,8 +70,8 @@ namespace USB_TTR
             string outdata = "status.txt";
             string outVoltage = "";
             int Error_Response = 0;
-            TTRCommands TTR = new TTRCommands();
-            TTR.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
             SetStatus(tvtErrVoltage, "");
             SetStatus(txtVoltage, "");
 
@@ -104,7 +104,7 @@ namespace USB_TTR
                 MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            TTR.Read_Voltage(device, outdata, FileMaxSize, ref outVoltage, ref Error_Response);
+            ttrCommands.Read_Voltage(device, outdata, FileMaxSize, ref outVoltage, ref Error_Response);
             txtVoltage.Text = outVoltage;
             tvtErrVoltage.Text = Error_Response.ToString();
             if (Error_Response == TTRCommands.Error_Response.ErrNone)
@@ -164,7 +164,7 @@ namespace USB_TTR
             int PageOffet = (Convert.ToInt32(txtRdPageOffset.Text));
             int NumOfBytes = (Convert.ToInt32(txtRdPageNumOfBytes.Text));
             int Error_Response = 0;
-            TTRCommands TTR = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             Stream fileStream = null;
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -205,8 +205,8 @@ namespace USB_TTR
             else
                 return;
 
-            TTR.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
-            TTR.WriteDFlashPage(device, PageNo, PageOffet, NumOfBytes, buffer, ref Error_Response);
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            ttrCommands.WriteDFlashPage(device, PageNo, PageOffet, NumOfBytes, buffer, ref Error_Response);
             if (Error_Response == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + Error_Response.ToString(), "Error",
@@ -267,8 +267,8 @@ namespace USB_TTR
 
             int Error_Response = 0;
             int outSize = 0;
-            TTRCommands TTR = new TTRCommands();
-            TTR.ReadDFlashSize(device, ref outSize, ref Error_Response);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ReadDFlashSize(device, ref outSize, ref Error_Response);
 
 
             if (Error_Response == TTRCommands.Error_Response.ErrNone)
@@ -302,8 +302,8 @@ namespace USB_TTR
             SetStatus(txtErrReadDflashID, "");
 
             Thread.Sleep(50);
-            TTRCommands TTR = new TTRCommands();
-            TTR.Read_DflashID(device, Dflashno, ref outDflashID, ref Error_Response);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Read_DflashID(device, Dflashno, ref outDflashID, ref Error_Response);
             txtErrReadDflashID.Text = Error_Response.ToString();
             if (Error_Response == TTRCommands.Error_Response.Err_Stream_Write)
             {
@@ -349,8 +349,8 @@ namespace USB_TTR
                     string FileName = Myrow.Cells["Name"].Value.ToString();
                     int FileMaxSize = Convert.ToInt32(Myrow.Cells["MaxFileSize"].Value);
                     bool PhysicallyDelete = chkDeletePhysically.Checked;
-                    TTRCommands TTR = new TTRCommands();
-                    TTR.Delete_File(device, FileName, PhysicallyDelete, FileMaxSize, ref Error_Response);
+                    TTRCommands ttrCommands = new TTRCommands();
+                    ttrCommands.Delete_File(device, FileName, PhysicallyDelete, FileMaxSize, ref Error_Response);
 
                     if (Error_Response == TTRCommands.Error_Response.ERROR_DeviceSelected)
                     {
@@ -421,8 +421,8 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
         }
         public void prog_change()
         {
-            TTRCommands TTR = new TTRCommands();
-            int mx_time = TTR.ReadTimeOut;
+            TTRCommands ttrCommands = new TTRCommands();
+            int mx_time = ttrCommands.ReadTimeOut;
             int a = 0;
             if (progressBar1.InvokeRequired)
             {
@@ -449,8 +449,8 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             int Error_Response = 0;
             int Wrt_HsetFsizeVal = 0;
             int FSstatus = 0;
-            TTRCommands TTR = new TTRCommands();
-            TTR.WriteHardProperty(device, Wrt_HsetFsizeVal, FSstatus, ref Error_Response);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteHardProperty(device, Wrt_HsetFsizeVal, FSstatus, ref Error_Response);
 
             if (Error_Response == TTRCommands.Error_Response.ErrNone)
             {
@@ -481,11 +481,11 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             DialogResult result = MessageBox.Show("آیا قصد فرمت فلاش دارید؟", "توجه", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
             if (result != DialogResult.Yes)
                 return;
-            TTRCommands TTR = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             lblwait.Visible = true;
             lblwait.Invalidate();
             lblwait.Refresh();
-            TTR.Format_Dflash(device, ref Error_Response);
+            ttrCommands.Format_Dflash(device, ref Error_Response);
             if (Error_Response == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + Error_Response.ToString(), "Error",
@@ -551,8 +551,8 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             string outTypePoweroff = "";
 
             int Error_Response = 0;
-            TTRCommands TTR = new TTRCommands();
-            TTR.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
             SetStatus(txtPowerOffStatusErr, "");
             SetStatus(txtTypeOfPowerOff, "");
             SetStatus(txtDateUser, "");
@@ -590,7 +590,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            TTR.PowerOffStatus(device, outdata, FileMaxSize, ref outTypePoweroff, ref outDateUser, ref outTimeUser, ref outDateAPF, ref outTimeAPF, ref outDateLowPower,
+            ttrCommands.PowerOffStatus(device, outdata, FileMaxSize, ref outTypePoweroff, ref outDateUser, ref outTimeUser, ref outDateAPF, ref outTimeAPF, ref outDateLowPower,
              ref outTimeLowPower, ref Error_Response);
             txtDateUser.Text = outDateUser;
             txtTimeUser.Text = outTimeUser;
@@ -657,8 +657,8 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             string outVoltDate = "";
             string outVoltTime = "";
             int Error_Response = 0;
-            TTRCommands TTR = new TTRCommands();
-            TTR.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
             SetStatus(txtReadBatteryVoltageErr, "");
             SetStatus(txtVoltage_P, "");
             SetStatus(txtVoltDate, "");
@@ -692,7 +692,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            TTR.Read_Voltage(device, outdata, FileMaxSize, ref outVoltage, ref outVoltDate, ref outVoltTime, ref Error_Response);
+            ttrCommands.Read_Voltage(device, outdata, FileMaxSize, ref outVoltage, ref outVoltDate, ref outVoltTime, ref Error_Response);
             txtVoltage_P.Text = outVoltage;
             txtVoltDate.Text = outVoltDate;
             txtVoltTime.Text = outVoltTime;

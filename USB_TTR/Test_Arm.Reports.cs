@@ -108,8 +108,8 @@ namespace USB_TTR
             Thread.Sleep(100);
             Int32 err = 0;
             Int32 dflashsize = 0;
-            TTRCommands device_Arm = new TTRCommands();
-            device_Arm.ReadDFlashSize(device, ref dflashsize, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ReadDFlashSize(device, ref dflashsize, ref err);
             if (err == TTRCommands.Error_Response.ErrNone)
             {
                 return dflashsize;
@@ -198,14 +198,14 @@ namespace USB_TTR
                 return false;
             }
             int errNum = 0;
-            TTRCommands device_Arm = new TTRCommands();
-            device_Arm.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
-            device_Arm.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            ttrCommands.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
 
             SetStatus(lblFrom, "");
             SetStatus(lblTotal, "");
             Thread.Sleep(50);
-            device_Arm.Create_File(device, fileName.Trim(), size, ref errNum);
+            ttrCommands.Create_File(device, fileName.Trim(), size, ref errNum);
             if (errNum == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + errNum.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -223,13 +223,13 @@ namespace USB_TTR
                 if (write_To_File)
                 {
                     byte[] bytes = System.IO.File.ReadAllBytes(test_data_path);
-                    device_Arm.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
-                    device_Arm.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
+                    ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+                    ttrCommands.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
 
                     SetStatus(lblFrom, "");
                     SetStatus(lblTotal, "");
                     Thread.Sleep(50);
-                    device_Arm.WriteFileBulk(device, fileName, bytes, ref errNum, ref lblFrom, ref lblTotal, ref progressBar1);
+                    ttrCommands.WriteFileBulk(device, fileName, bytes, ref errNum, ref lblFrom, ref lblTotal, ref progressBar1);
                     if (errNum != 0)
                     {
                         MessageBox.Show(errNum.ToString() + " " + Environment.NewLine + "خطا در نوشتن فایل تستی=کد خطا ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -264,7 +264,7 @@ namespace USB_TTR
             lblwait.Visible = true;
             lblwait.Invalidate();
             lblwait.Refresh();
-            TTRCommands device_Arm = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             try
             {
                 foreach (DataGridViewRow row in dgvReadFileProperty.Rows)
@@ -272,7 +272,7 @@ namespace USB_TTR
                     string file_name = row.Cells["Name"].Value.ToString();
                     int fileSize = Convert.ToInt32(row.Cells["MaxFileSize"].Value);
                     bool physically = chkDeletePhysically.Checked;
-                    device_Arm.Delete_File(device, file_name, physically, fileSize, ref errNum);
+                    ttrCommands.Delete_File(device, file_name, physically, fileSize, ref errNum);
                     if (errNum == TTRCommands.Error_Response.ERROR_DeviceSelected)
                     {
                         MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + errNum.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -323,7 +323,7 @@ namespace USB_TTR
                 Thread.Sleep(50);
                 btnReadFileProperty_Click(sender, e);
                 int old_check = 0; int new_check = 0;
-                device_Arm.WriteHardProperty(device, old_check, new_check, ref errNum);
+                ttrCommands.WriteHardProperty(device, old_check, new_check, ref errNum);
                 if (errNum == TTRCommands.Error_Response.ErrNone)
                 {
                     MessageBox.Show("حذف  فایل ها با موفقیت انجام شد", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
@@ -370,8 +370,8 @@ namespace USB_TTR
             int RTC_Err = 0;
             int USB_LowPower_Err = 0;
 
-            TTRCommands device_ZenreMex = new TTRCommands();
-            device_ZenreMex.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
 
             SetStatus(txtErrorsErr, "");
             SetStatus(txtErrChar, "");
@@ -408,7 +408,7 @@ namespace USB_TTR
                 return;
             }
 
-            device_ZenreMex.ErrorsOffStatus(device, OFFSTS_FILE_NAME, file_size, ref offStsCharacter, ref offStsDate, ref offStsTime, ref Errors_Err, ref Blue_Err,
+            ttrCommands.ErrorsOffStatus(device, OFFSTS_FILE_NAME, file_size, ref offStsCharacter, ref offStsDate, ref offStsTime, ref Errors_Err, ref Blue_Err,
                 ref FileS_Err, ref RTC_Err, ref USB_LowPower_Err);
             txtErrDate.Text = offStsDate;
             txtErrTime.Text = offStsTime;
@@ -466,8 +466,8 @@ namespace USB_TTR
             SetStatus(nudContrast, "");
             SetStatus(txtErrContrast, "");
             Thread.Sleep(50);
-            TTRCommands device_ZenreMex = new TTRCommands();
-            device_ZenreMex.Read_LCD_Contrast(device, ref lCDContrast, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Read_LCD_Contrast(device, ref lCDContrast, ref err);
             txtErrContrast.Text = err.ToString();
 
             if (err == TTRCommands.Error_Response.Err_Stream_Write)
@@ -492,8 +492,8 @@ namespace USB_TTR
             Thread.Sleep(50);
             Int32 err = 0;
             Int32 ContrastToWrite = Convert.ToInt32(nudContrast.Text);
-            TTRCommands device_ZenreMex = new TTRCommands();
-            device_ZenreMex.Write_LCD_Contrast(device, ContrastToWrite, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Write_LCD_Contrast(device, ContrastToWrite, ref err);
             txtErrContrast.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ErrNone)
             {
@@ -522,8 +522,8 @@ namespace USB_TTR
         private void Zenremex_Click(object sender, EventArgs e)
         {
             string error = "";
-            TTRCommands ArmC = new TTRCommands();
-            ArmC.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
 
             Int32 err = 0;
             int report_count = 0;
@@ -531,7 +531,7 @@ namespace USB_TTR
             SetStatus(txtErrReportCount, "");
             SetStatus(txtReportCountAscii, "");
             Thread.Sleep(50);
-            ArmC.Read_Report_count(device, ref report_count, ref err);
+            ttrCommands.Read_Report_count(device, ref report_count, ref err);
             Thread.Sleep(100);
             txtErrReportCount.Text = err.ToString();
 
@@ -562,15 +562,15 @@ namespace USB_TTR
         private void button4_Click(object sender, EventArgs e)
         {
             string error = "";
-            TTRCommands device_Arm = new TTRCommands();
-            device_Arm.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
             Int32 err = 0; string report = "";
             SetStatus(txtReport, "");
             SetStatus(txtErrReport, "");
             SetStatus(txtReportAscii, "");
             rep = null;
             Thread.Sleep(50);
-            device_Arm.Read_Report_number(device, ref err, Convert.ToInt32(txtRepFrom.Text), Convert.ToInt32(txtRepTo.Text), ref rep);
+            ttrCommands.Read_Report_number(device, ref err, Convert.ToInt32(txtRepFrom.Text), Convert.ToInt32(txtRepTo.Text), ref rep);
             Thread.Sleep(100);
             txtErrReport.Text = err.ToString();
             if (err == TTRCommands.Error_Response.Err_Stream_Write)
@@ -589,7 +589,7 @@ namespace USB_TTR
                     {
                         repfrom = 1;
                     }
-                    masterDataTable = device_Arm.GetmasterDataTable(rep, repfrom);
+                    masterDataTable = ttrCommands.GetmasterDataTable(rep, repfrom);
 
                     DgvMaster.DataSource = masterDataTable;
                     DgvMaster.AutoResizeColumns(System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells);
@@ -607,8 +607,8 @@ namespace USB_TTR
         {
             bool IsFinish = false;
             string error = "";
-            TTRCommands armC = new TTRCommands();
-            armC.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
             Int32 errNum = 0;
             string DeviceModel = "";
 
@@ -640,7 +640,7 @@ namespace USB_TTR
                 isProcessRunning = false;
                 Stopwatch stopwatch = Stopwatch.StartNew();
 
-                armC.Read_Device_Model5(device, ref DeviceModel, ref errNum, ref lblFrom, ref lblTotal, ref progressBar1, ref output);
+                ttrCommands.Read_Device_Model5(device, ref DeviceModel, ref errNum, ref lblFrom, ref lblTotal, ref progressBar1, ref output);
                 stopwatch.Stop();
                 IsFinish = true;
                 Thread.Sleep(100);
@@ -761,8 +761,8 @@ namespace USB_TTR
             DateTime DT = DateTime.Now;
             Func<TextBox, int, int> value = (box, now) => { int v; return int.TryParse(box.Text, out v) ? v : now; };
 
-            TTRCommands rq = new TTRCommands();
-            rq.Write_RTC_time(device, Mode, value(txtH, DT.Hour), value(txtM, DT.Minute), value(txtS, DT.Second), cmbWD.Text,
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Write_RTC_time(device, Mode, value(txtH, DT.Hour), value(txtM, DT.Minute), value(txtS, DT.Second), cmbWD.Text,
                 value(txtY, DT.Year), value(txtMo, DT.Month), value(txtD, DT.Day), ref err);
             txtSetDateTimeErr.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ErrNone)
@@ -789,8 +789,8 @@ namespace USB_TTR
             {
                 return;
             }
-            TTRCommands device_Arm = new TTRCommands();
-            Dgvdetail.DataSource = device_Arm.GetdetailDataTable(rep[DgvMaster.CurrentRow.Index]);
+            TTRCommands ttrCommands = new TTRCommands();
+            Dgvdetail.DataSource = ttrCommands.GetdetailDataTable(rep[DgvMaster.CurrentRow.Index]);
             Dgvdetail.AutoResizeColumns(System.Windows.Forms.DataGridViewAutoSizeColumnsMode.AllCells);
         }
 
@@ -812,30 +812,30 @@ namespace USB_TTR
         private void btnDeleteReport_Click(object sender, EventArgs e)
         {
             string error = "";
-            TTRCommands device_Arm = new TTRCommands();
-            device_Arm.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
             Int32 err = 0; string instring = "";
             SetStatus(txtErrReport, "");
             if (MessageBox.Show("Do you want the reports to be deleted?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
             {
                 return;
             }
-            device_Arm.Delete_Report_number(device, ref instring, ref err, Convert.ToInt32(txtRepFrom.Text), Convert.ToInt32(txtRepTo.Text));
+            ttrCommands.Delete_Report_number(device, ref instring, ref err, Convert.ToInt32(txtRepFrom.Text), Convert.ToInt32(txtRepTo.Text));
             Reports_Deleted(err);
         }
 
         private void btnDeleteAllReports_Click(object sender, EventArgs e)
         {
             string error = "";
-            TTRCommands device_Arm = new TTRCommands();
-            device_Arm.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.select_Device(USB_HID_Name, ref device, ref error, ref P_id, ref V_id);
             Int32 err = 0; string instring = "";
             SetStatus(txtErrReport, "");
             if (MessageBox.Show("Do you want to delete all reports?", "Information", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
             {
                 return;
             }
-            device_Arm.Delete_All_Report(device, ref instring, ref err);
+            ttrCommands.Delete_All_Report(device, ref instring, ref err);
             Reports_Deleted(err);
         }
 

@@ -422,17 +422,17 @@ public void ToTextFile(byte[] input)
 private void btnDeviceModel_Click(object sender, EventArgs e)
 {
         string modelname = "";
-        TTRCommands device_uc = new TTRCommands();
+        TTRCommands ttrCommands = new TTRCommands();
 
 
-        device_uc.select_Device(this.USB_HID_Name, ref device, ref modelname, ref P_id, ref V_id); //Before the connection is established, the device that the user wants must be selected
+        ttrCommands.select_Device(this.USB_HID_Name, ref device, ref modelname, ref P_id, ref V_id); //Before the connection is established, the device that the user wants must be selected
       int errorCode=0;
             SetStatus(txtDeviceModel, "");
             SetStatus(txtErrDeviceModel, "");
             SetStatus(txtCharDeviceModel, "");
             Thread.Sleep(50);
             string ModelNumber = "";
-            device_uc.Read_Device_Model2(device,  ref ModelNumber,  ref  errorCode);
+            ttrCommands.Read_Device_Model2(device,  ref ModelNumber,  ref  errorCode);
 
             Thread.Sleep(100);
             txtErrDeviceModel.Text = errorCode.ToString();
@@ -476,8 +476,8 @@ private void button5_Click(object sender, EventArgs e)
 
 public void fill_combobox()
 {
-    TTRCommands device_uc = new TTRCommands();
-    device_uc.fillDeviceList(this.cmbDeviceList, this.USB_HID_Name); 
+    TTRCommands ttrCommands = new TTRCommands();
+    ttrCommands.fillDeviceList(this.cmbDeviceList, this.USB_HID_Name); 
     cmbEraseType.Items.Clear();
     cmbEraseType.Items.Add("Chip");
     cmbEraseType.Items.Add("Sector");
@@ -543,8 +543,8 @@ private void btnTurnOff_Click(object sender, EventArgs e)
 
 
             int errorCode = 0;
-            TTRCommands device_uc = new TTRCommands();
-            device_uc.Turn_Off(device, ref errorCode);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Turn_Off(device, ref errorCode);
 
           
             txtErrTurnOff.Text = errorCode.ToString();
@@ -568,7 +568,7 @@ private void button5_Click_1(object sender, EventArgs e)
 private void btnCreateFile_Click(object sender, EventArgs e)
 {
     int errorCode = 0;
-    TTRCommands device_uc = new TTRCommands();
+    TTRCommands ttrCommands = new TTRCommands();
 
 
     if (string.IsNullOrWhiteSpace(txtFileName.Text) || string.IsNullOrWhiteSpace(txtFileMaxSize.Text))
@@ -585,10 +585,10 @@ private void btnCreateFile_Click(object sender, EventArgs e)
         return;
     }
 
-    device_uc.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
-    device_uc.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
+    ttrCommands.ReadTimeOut = Convert.ToInt32(txtReadTimeOut_ms.Text);
+    ttrCommands.WriteTimeOut = Convert.ToInt32(txtWriteTimeout_ms.Text);
 
-    device_uc.Create_File(device, txtFileName.Text.Trim(), Convert.ToInt32(txtFileMaxSize.Text), ref  errorCode);
+    ttrCommands.Create_File(device, txtFileName.Text.Trim(), Convert.ToInt32(txtFileMaxSize.Text), ref  errorCode);
 
     if (errorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
     {
@@ -619,8 +619,8 @@ private void btnBufferSize_Click(object sender, EventArgs e)
         Thread.Sleep(100);
         int errorCode = 0;
         int p_size = 0;
-        TTRCommands device_uc = new TTRCommands();
-        device_uc.ReadUsb_BufferSize(device, ref  p_size,ref errorCode);
+        TTRCommands ttrCommands = new TTRCommands();
+        ttrCommands.ReadUsb_BufferSize(device, ref  p_size,ref errorCode);
 
 
         if (errorCode == TTRCommands.Error_Response.ErrNone)

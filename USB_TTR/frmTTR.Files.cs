@@ -26,8 +26,8 @@ namespace USB_TTR
             int Err = 0, NOF = 0, NOUC = 0;
             string uReserved = "";
 
-            TTRCommands Ccp = new TTRCommands();
-            Ccp.ReadHardProperty(device, ref NOF, ref NOUC, ref uReserved, ref Err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ReadHardProperty(device, ref NOF, ref NOUC, ref uReserved, ref Err);
 
             txtErrReadHardProperty.Text = Err.ToString();
 
@@ -53,10 +53,10 @@ namespace USB_TTR
             DataTable dtbl = new DataTable();
             int Err = 0, NOF = 0, NOUC = 0;
 
-            TTRCommands Ccp = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             try
             {
-                Ccp.ReadFilePeoperty(device, ref NOF, ref NOUC, ref dtbl, ref Err);
+                ttrCommands.ReadFilePeoperty(device, ref NOF, ref NOUC, ref dtbl, ref Err);
                 txtReadErrFileProperty.Text = Err.ToString();
 
                 if (Err == TTRCommands.Error_Response.ERROR_DeviceSelected)
@@ -115,8 +115,8 @@ namespace USB_TTR
             {
                 return;
             }
-            TTRCommands Ccp = new TTRCommands();
-            Ccp.Rename_File(device, strSelectedFile, strNewName, ref Err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Rename_File(device, strSelectedFile, strNewName, ref Err);
 
             if (Err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -180,8 +180,8 @@ namespace USB_TTR
                 lblwait.Invalidate();
                 lblwait.Refresh();
 
-                TTRCommands Ccp = new TTRCommands();
-                Ccp.Delete_File(device, strSelectedFile, Del, MaxSize, ref Err);
+                TTRCommands ttrCommands = new TTRCommands();
+                ttrCommands.Delete_File(device, strSelectedFile, Del, MaxSize, ref Err);
 
                 if (Err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {
@@ -254,8 +254,8 @@ namespace USB_TTR
 
             bool Del = chkDeletePhysically.Checked;
 
-            TTRCommands Ccp = new TTRCommands();
-            Ccp.Empty_File(device, strSelectedFile, ref Err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Empty_File(device, strSelectedFile, ref Err);
 
 
             if (Err == TTRCommands.Error_Response.ERROR_DeviceSelected)
@@ -314,7 +314,7 @@ namespace USB_TTR
                 return;
             }
 
-            TTRCommands Ccp = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             Stream StreamFile = null;
             var ofd = new OpenFileDialog();
             ofd.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
@@ -358,7 +358,7 @@ namespace USB_TTR
 
 
             Stopwatch stopWatch = Stopwatch.StartNew();
-            Ccp.WriteFileBulk(device, strSelectedFile, dataToWrite, ref Err, ref lblFrom, ref lblTotal, ref progressBar1);
+            ttrCommands.WriteFileBulk(device, strSelectedFile, dataToWrite, ref Err, ref lblFrom, ref lblTotal, ref progressBar1);
             stopWatch.Stop();
 
 
@@ -468,16 +468,16 @@ namespace USB_TTR
             int Err = 0;
 
 
-            TTRCommands Ccp = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             Stopwatch stopWatch = Stopwatch.StartNew();
 
             if (chkUpdateLbl.Checked == true)
             {
-                Ccp.ReadFileBulk(device, strSelectedField, (long)fileSize, ref dataOutput, ref Err, ref lblFrom, ref lblTotal, ref progressBar1);
+                ttrCommands.ReadFileBulk(device, strSelectedField, (long)fileSize, ref dataOutput, ref Err, ref lblFrom, ref lblTotal, ref progressBar1);
             }
             else
             {
-                Ccp.ReadFileBulk(device, strSelectedField, (long)fileSize, ref dataOutput, ref Err);
+                ttrCommands.ReadFileBulk(device, strSelectedField, (long)fileSize, ref dataOutput, ref Err);
             }
             stopWatch.Stop();
 
@@ -566,16 +566,16 @@ namespace USB_TTR
             int Err = 0;
 
 
-            TTRCommands Ccp = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             Stopwatch stopWatch = Stopwatch.StartNew();
 
             if (chkUpdateLbl.Checked == true)
             {
-                Ccp.ReadFileBulk(device, strSelectedField, (long)RecvFilePropertyCounter, ref dataOutput, ref Err, ref lblFrom, ref lblTotal, ref progressBar1);
+                ttrCommands.ReadFileBulk(device, strSelectedField, (long)RecvFilePropertyCounter, ref dataOutput, ref Err, ref lblFrom, ref lblTotal, ref progressBar1);
             }
             else
             {
-                Ccp.ReadFileBulk(device, strSelectedField, (long)RecvFilePropertyCounter, ref dataOutput, ref Err);
+                ttrCommands.ReadFileBulk(device, strSelectedField, (long)RecvFilePropertyCounter, ref dataOutput, ref Err);
             }
             stopWatch.Stop();
 

@@ -12,11 +12,11 @@ namespace USB_TTR
             if (MessageBox.Show("آیا قصد فرمت فلاش دارید؟", "توجه", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
                 return;
             
-            TTRCommands cmd = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             lblwait.Visible = true;
             lblwait.Invalidate();
             lblwait.Refresh();
-            cmd.Format_Dflash(device, ref  err);
+            ttrCommands.Format_Dflash(device, ref  err);
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -72,7 +72,7 @@ namespace USB_TTR
             strDateLPB="";
             strTimeLPB="";
             int err = 0;
-            TTRCommands cmd = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             SetStatus(txtPowerOffStatusErr,"");
             SetStatus(txtTypeOfPowerOff,"");
             SetStatus(txtDateUser,"");
@@ -119,7 +119,7 @@ namespace USB_TTR
                           return;
                 }
                 
-                cmd.PowerOffStatus(device, name, size, ref str_TypePowerOff, ref strDatePowerOff, ref strTimePowerOff, ref str_Date_APF, ref str_Time_APF, ref strDateLPB, ref strTimeLPB, ref err);
+                ttrCommands.PowerOffStatus(device, name, size, ref str_TypePowerOff, ref strDatePowerOff, ref strTimePowerOff, ref str_Date_APF, ref str_Time_APF, ref strDateLPB, ref strTimeLPB, ref err);
 
                 
                 txtDateUser.Text = strDatePowerOff;
@@ -193,7 +193,7 @@ namespace USB_TTR
             int err = 0;
             
             name="status.txt";
-            TTRCommands cmd = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             SetStatus(txtReadBatteryVoltageErr,"");
             SetStatus(txtVoltage_P,"");
             SetStatus(txtVoltDate,"");
@@ -235,7 +235,7 @@ namespace USB_TTR
                 }
                 
                 
-                cmd.Read_Voltage(device, name, size, ref strVolt, ref strDate, ref strTime, ref err);
+                ttrCommands.Read_Voltage(device, name, size, ref strVolt, ref strDate, ref strTime, ref err);
                 txtVoltage_P.Text = strVolt;
                 txtVoltDate.Text = strDate;
                 txtVoltTime.Text = strTime;
@@ -403,8 +403,8 @@ namespace USB_TTR
             int err = 0;
             int size = 0;
 
-            TTRCommands cmd = new TTRCommands();
-            cmd.ReadDFlashSize(device, ref size, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.ReadDFlashSize(device, ref size, ref err);
             if (err == TTRCommands.Error_Response.ErrNone)
             {
                 return size;
@@ -493,11 +493,11 @@ namespace USB_TTR
                 return false;
             }
             int err = 0;
-            TTRCommands tmp = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             SetStatus(lblFrom, "");
             SetStatus(lblTotal, "");
             System.Threading.Thread.Sleep(50);
-            tmp.Create_File(device, fileName.Trim(), size, ref err);
+            ttrCommands.Create_File(device, fileName.Trim(), size, ref err);
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -518,7 +518,7 @@ namespace USB_TTR
                     SetStatus(lblFrom, "");
                     SetStatus(lblTotal, "");
                     System.Threading.Thread.Sleep(50);
-                  tmp.WriteFileBulk(device,fileName,data,ref err,ref   lblFrom,ref lblTotal,ref progressBar1);
+                  ttrCommands.WriteFileBulk(device,fileName,data,ref err,ref   lblFrom,ref lblTotal,ref progressBar1);
                     if (err != 0)
                     {
                         MessageBox.Show(err.ToString() + " " + Environment.NewLine + "خطا در نوشتن فایل تستی=کد خطا ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -563,7 +563,7 @@ namespace USB_TTR
             lblwait.Visible = true;
             lblwait.Invalidate();
             lblwait.Refresh();
-            TTRCommands cmd = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             try
             {
                 foreach (DataGridViewRow row in dgvReadFileProperty.Rows)
@@ -571,7 +571,7 @@ namespace USB_TTR
                     string name = row.Cells["Name"].Value.ToString();
                         int size = Convert.ToInt32(row.Cells["MaxFileSize"].Value) ;
                         bool remove = chkDeletePhysically.Checked;
-                        cmd.Delete_File(device, name, remove, size, ref err);
+                        ttrCommands.Delete_File(device, name, remove, size, ref err);
                         if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                         {
                             MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + err.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -624,7 +624,7 @@ namespace USB_TTR
                 btnReadFileProperty_Click(sender, e);
                 int sbz = 0;
                 int scf = 0;
-                cmd.WriteHardProperty(device, sbz, scf, ref err);
+                ttrCommands.WriteHardProperty(device, sbz, scf, ref err);
                 if (err == TTRCommands.Error_Response.ErrNone)
                 {
                     MessageBox.Show("حذف  فایل ها با موفقیت انجام شد", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
@@ -673,7 +673,7 @@ namespace USB_TTR
             strDateErr="";
             strTimeErr="";
             strErrChar="";
-            TTRCommands cmd = new TTRCommands();
+            TTRCommands ttrCommands = new TTRCommands();
             SetStatus(txtErrorsErr,"");
             SetStatus(txtErrChar,"");
             SetStatus(txtBlueErr,"");
@@ -719,7 +719,7 @@ namespace USB_TTR
               return ;
             }
 
-            cmd.ErrorsOffStatus(device, name, size, ref strErrChar, ref strDateErr, ref strTimeErr, ref err, ref int_BlueErr, ref int_FileErr, ref int_RTCErr, ref int_Lowpower);
+            ttrCommands.ErrorsOffStatus(device, name, size, ref strErrChar, ref strDateErr, ref strTimeErr, ref err, ref int_BlueErr, ref int_FileErr, ref int_RTCErr, ref int_Lowpower);
             
             txtErrDate.Text = strDateErr;
             txtErrTime.Text = strTimeErr;
@@ -794,8 +794,8 @@ namespace USB_TTR
                 SetStatus(txtErrContrast, "");
                 System.Threading.Thread.Sleep(50);
                 
-                TTRCommands cmd = new TTRCommands();
-                cmd.Read_LCD_Contrast(device, ref value, ref err);
+                TTRCommands ttrCommands = new TTRCommands();
+                ttrCommands.Read_LCD_Contrast(device, ref value, ref err);
                 txtErrContrast.Text = err.ToString();
                 
                 if (err == TTRCommands.Error_Response.Err_Stream_Write)
@@ -824,8 +824,8 @@ namespace USB_TTR
             int err = 0;
             int value = System.Convert.ToInt32(nudContrast.Text);
                    
-            TTRCommands cmd = new TTRCommands();
-            cmd.Write_LCD_Contrast(device, value, ref err);
+            TTRCommands ttrCommands = new TTRCommands();
+            ttrCommands.Write_LCD_Contrast(device, value, ref err);
             txtErrContrast.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ErrNone)
             {

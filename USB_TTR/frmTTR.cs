@@ -355,8 +355,8 @@ namespace USB_TTR
         {
 
             string device_ID = "";
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
-            cmd.select_Device(USB_HID_Name, ref device, ref device_ID, ref P_id, ref V_id);
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
+            ttrCommands.select_Device(USB_HID_Name, ref device, ref device_ID, ref P_id, ref V_id);
             int rx_ERRORCODE = 0;
             string device_model = "";
             SetStatus(txtDeviceModel, "");
@@ -365,7 +365,7 @@ namespace USB_TTR
 
 
             Thread.Sleep(50);
-            cmd.Read_Device_Model2(device, ref device_model, ref rx_ERRORCODE);
+            ttrCommands.Read_Device_Model2(device, ref device_model, ref rx_ERRORCODE);
             Thread.Sleep(100);
 
             txtErrDeviceModel.Text = rx_ERRORCODE.ToString();
@@ -418,8 +418,8 @@ namespace USB_TTR
         {
 
             int rx_ERRORCODE = 0;
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
-            cmd.Turn_Off(device, ref rx_ERRORCODE);
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
+            ttrCommands.Turn_Off(device, ref rx_ERRORCODE);
             if (rx_ERRORCODE == (int)TTRCommands.TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + rx_ERRORCODE.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -438,7 +438,7 @@ namespace USB_TTR
 
 
             int rx_ERRORCODE = 0;
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
 
             if (String.IsNullOrWhiteSpace(txtFileName.Text) || String.IsNullOrWhiteSpace(txtFileMaxSize.Text))
             {
@@ -451,7 +451,7 @@ namespace USB_TTR
                 return;
             }
 
-            cmd.Create_File(device, txtFileName.Text.Trim(), Convert.ToInt32(txtFileMaxSize.Text), ref rx_ERRORCODE);
+            ttrCommands.Create_File(device, txtFileName.Text.Trim(), Convert.ToInt32(txtFileMaxSize.Text), ref rx_ERRORCODE);
 
             if (rx_ERRORCODE == (int)TTRCommands.TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -490,8 +490,8 @@ namespace USB_TTR
             int rx_buffer = 0;
 
 
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
-            cmd.ReadUsb_BufferSize(device, ref rx_buffer, ref rx_ERRORCODE);
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
+            ttrCommands.ReadUsb_BufferSize(device, ref rx_buffer, ref rx_ERRORCODE);
 
             if (rx_ERRORCODE == (int)TTRCommands.TTRCommands.Error_Response.ErrNone)
             {
@@ -547,9 +547,9 @@ namespace USB_TTR
             int rx_AP_startAdd = 0;
             char rx_AP_status = ' ';
             int rx_AP_xor = 0;
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
 
-            cmd.ReadUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), ref rx_AP_name,
+            ttrCommands.ReadUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), ref rx_AP_name,
                                                                                      ref rx_AP_size,
                                                                                      ref rx_AP_date,
                                                                                      ref rx_AP_Time,
@@ -604,14 +604,14 @@ namespace USB_TTR
 
 
             int rx_ERRORCODE = 0;
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
             byte up = 0;
 
             SetStatus(txt_UpNom, "");
             SetStatus(txtErrUserProgram, "");
             Thread.Sleep(100);
 
-            cmd.ReadUserProgramsInformation(device, ref up, ref rx_ERRORCODE);
+            ttrCommands.ReadUserProgramsInformation(device, ref up, ref rx_ERRORCODE);
 
             txtErrUserProgram.Text = rx_ERRORCODE.ToString();
 
@@ -650,9 +650,9 @@ namespace USB_TTR
             byte up = Convert.ToByte(txt_UpNom.Text);
 
 
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
 
-            cmd.WriteUserProgramsInformation(device, up, ref rx_ERRORCODE);
+            ttrCommands.WriteUserProgramsInformation(device, up, ref rx_ERRORCODE);
 
             if (rx_ERRORCODE == (int)TTRCommands.TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -700,10 +700,10 @@ namespace USB_TTR
             int rx_AP_startAdd = Convert.ToInt32(txtStartAdd.Text);
             char rx_AP_status = Convert.ToChar(txtStatus.Text);
             byte rx_AP_xor = 0;
-            TTRCommands.TTRCommands cmd = new TTRCommands.TTRCommands();
+            TTRCommands.TTRCommands ttrCommands = new TTRCommands.TTRCommands();
 
 
-            cmd.WriteUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), rx_AP_name,
+            ttrCommands.WriteUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), rx_AP_name,
                                                                                       rx_AP_size,
                                                                                       rx_AP_date,
                                                                                       rx_AP_Time,
