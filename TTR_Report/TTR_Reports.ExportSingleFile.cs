@@ -56,7 +56,7 @@ namespace TTR_Report
                 workSheet.Cells[5, 1] = "Location :";
                 workSheet.Cells[5, 2] = null;
                 workSheet.Range[workSheet.Cells[5, 1], workSheet.Cells[5, 2]].Merge();
-                USB_TTR.TTRCommands usbTTR1 = new USB_TTR.TTRCommands(); 
+                USB_TTR.TTRCommands ttrCommands = new USB_TTR.TTRCommands(); 
                 workSheet.Cells[5, 3] = rep[Repindex].location;
                 workSheet.Cells[5, 4] = null;
                 workSheet.Range[workSheet.Cells[5, 3], workSheet.Cells[5, 4]].Merge();
@@ -82,7 +82,7 @@ namespace TTR_Report
 
                 workSheet.Cells[3, 5] = "Vector Group  :";
                 workSheet.Range[workSheet.Cells[3, 5], workSheet.Cells[3, 6]].Merge();
-                workSheet.Cells[3, 7] = usbTTR1.Get_VectorName(rep[Repindex].vector);
+                workSheet.Cells[3, 7] = ttrCommands.Get_VectorName(rep[Repindex].vector);
                 workSheet.Cells[3, 8] = null;
                 workSheet.Range[workSheet.Cells[3, 7], workSheet.Cells[3, 8]].Merge();
 

@@ -334,10 +334,10 @@ namespace USB_TTR
                     if (check_Data_Receive_Validate(frame, received_data, ref err_nom) == true)
                     {
                         int temp = frame_data_offset + 1;
-                        byte[] ddd = get_Receive_Data(frame, received_data);
+                        byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
                         {
-                            ErrNom = ddd[0];
+                            ErrNom = pass_inputframe[0];
                         }
                         return;
                     }
@@ -473,10 +473,10 @@ namespace USB_TTR
                         int mspID = Convert.ToInt32(received_data[3]);
                         int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
-                        byte[] ddd = get_Receive_Data(frame, received_data);
+                        byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
                         {
-                            ErrNom = ddd[0];
+                            ErrNom = pass_inputframe[0];
                         }
                         return;
                     }
@@ -786,10 +786,10 @@ namespace USB_TTR
                         int mspID = Convert.ToInt32(received_data[3]);
                         int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
-                        byte[] ddd = get_Receive_Data(frame, received_data);
+                        byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
                         {
-                            ErrNom = ddd[0];
+                            ErrNom = pass_inputframe[0];
                         }
                         return;
                     }
@@ -864,10 +864,10 @@ namespace USB_TTR
                         int mspID = Convert.ToInt32(received_data[3]);
                         int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
-                        byte[] ddd = get_Receive_Data(frame, received_data);
+                        byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
                         {
-                            ErrNom = ddd[0];
+                            ErrNom = pass_inputframe[0];
                         }
                         return;
                     }
@@ -934,10 +934,10 @@ namespace USB_TTR
                         int mspID = Convert.ToInt32(received_data[3]);
                         int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
-                        byte[] ddd = get_Receive_Data(frame, received_data);
+                        byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
                         {
-                            ErrNom = ddd[0];
+                            ErrNom = pass_inputframe[0];
                         }
                         return;
                     }
@@ -1009,7 +1009,7 @@ namespace USB_TTR
                         int mspID = Convert.ToInt32(received_data[3]);
                         int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
-                        byte[] ddd = get_Receive_Data(frame, received_data);
+                        byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] == 0)
                         {
                             int From = 0;
@@ -1018,7 +1018,7 @@ namespace USB_TTR
                         }
                         else
                         {
-                            ErrNom = ddd[0];
+                            ErrNom = pass_inputframe[0];
                             return;
                         }
                     }
@@ -1090,7 +1090,7 @@ namespace USB_TTR
                         int mspID = Convert.ToInt32(received_data[3]);
                         int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
-                        byte[] ddd = get_Receive_Data(frame, received_data);
+                        byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] == 0)
                         {
                             int From = 0;
@@ -1099,7 +1099,7 @@ namespace USB_TTR
                         }
                         else
                         {
-                            ErrNom = ddd[0];
+                            ErrNom = pass_inputframe[0];
                             return;
                         }
                     }

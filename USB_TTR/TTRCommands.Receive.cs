@@ -65,7 +65,7 @@ namespace USB_TTR
         {
             report_type body = new report_type();
             byte[] U_DM = new byte[2];
-            byte[] mTest = new byte[3];
+            byte[] continuity = new byte[3];
             byte[] tapTest = new byte[3];
 
 
@@ -94,10 +94,10 @@ namespace USB_TTR
             body.vector = data[90];
             body.test_volt = data[91];
             body.mbb_tested = data[92];
-            mTest[0] = data[93];
-            mTest[1] = data[94];
-            mTest[2] = data[95];
-            body.coninuity = mTest;
+            continuity[0] = data[93];
+            continuity[1] = data[94];
+            continuity[2] = data[95];
+            body.coninuity = continuity;
             body.mbb_set = data[96];
             body.taps = data[97];
             tapTest[0] = data[98];
@@ -145,15 +145,15 @@ namespace USB_TTR
             body.lv = lvv;
             body.tap_dev = taddv;
 
-            string[] conec = new string[6];
+            string[] connections = new string[6];
             for (int j = 0; j < 6; j++)
             {
                 for (int i = 0; i < 8; i++)
                 {
-                    conec[j] = conec[j] + ((char)data[164 + i + j * 8]).ToString();
+                    connections[j] = connections[j] + ((char)data[164 + i + j * 8]).ToString();
                 }
             }
-            body.connections = conec;
+            body.connections = connections;
             short[] dev = new short[3];
             dev[0] = (short)((data[213] << 8) + data[212]);
             dev[1] = (short)((data[215] << 8) + data[214]);
@@ -304,18 +304,18 @@ namespace USB_TTR
             byte[] err = new byte[1];
             Err = Error_Response.ErrNone;
 
-            long BufferSize_05 = numberBytes + packet_Size;
-            long peckets = BufferSize_05 / packet_Size;
-            if ((BufferSize_05 % packet_Size) !=0 )
+            long bufferSize = numberBytes + packet_Size;
+            long packets = bufferSize / packet_Size;
+            if ((bufferSize % packet_Size) !=0 )
             {
-                peckets += 1;
+                packets += 1;
             }
 
-            byte[] buffer = new byte[(peckets * packet_Size) + 1];
+            byte[] buffer = new byte[(packets * packet_Size) + 1];
 
             int received = 0;
             int temp = 0;
-            int to_received_peckets = 1;
+            int to_received_packets = 1;
             using (stream)
             {
                 int Len = 0;
@@ -349,11 +349,11 @@ namespace USB_TTR
                             }
                             if ((report[2] + report[3] * 256) % packet_Size > 0)
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size + 1;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size + 1;
                             }
                             else
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size;
                             }
                             temp = i;
                         }
@@ -370,7 +370,7 @@ namespace USB_TTR
                             }
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                         }
@@ -396,19 +396,19 @@ namespace USB_TTR
             byte[] err = new byte[1];
             Err = Error_Response.ErrNone;
 
-            long BufferSize_05 = numberBytes + packet_Size;
-            long peckets = BufferSize_05 / packet_Size;
-            if ((BufferSize_05 % packet_Size) != 0)
+            long bufferSize = numberBytes + packet_Size;
+            long packets = bufferSize / packet_Size;
+            if ((bufferSize % packet_Size) != 0)
             {
-                peckets += 1;
+                packets += 1;
             }
 
-            long BufferSize = peckets * packet_Size;
+            long BufferSize = packets * packet_Size;
             byte[] buffer = new byte[BufferSize + 1];
 
             int received = 0;
             int temp = 0;
-            int to_received_peckets = 1;
+            int to_received_packets = 1;
 
             double dd = numberBytes;
             txttottal.Text = dd.ToString();
@@ -417,8 +417,8 @@ namespace USB_TTR
             txttottal.Refresh();
             Application.DoEvents();
 
-            int step = Convert.ToInt32(BufferSize / peckets);
-            int slmaxi = step * Convert.ToInt32(peckets);
+            int step = Convert.ToInt32(BufferSize / packets);
+            int slmaxi = step * Convert.ToInt32(packets);
             progbar.Maximum = slmaxi;
 
             using (stream)
@@ -454,11 +454,11 @@ namespace USB_TTR
                             }
                             if ((report[2] + report[3] * 256) % packet_Size > 0)
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size + 1;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size + 1;
                             }
                             else
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size;
                             }
                             temp = i;
                         }
@@ -477,12 +477,11 @@ namespace USB_TTR
 
                         int slFrom = temp;
                         if (slFrom > numberBytes) { slFrom = numberBytes; }
-                        double dddfrm = slFrom;
-                        txtfrom.Text = dddfrm.ToString();
+                        txtfrom.Text = slFrom.ToString();
                         txtfrom.Invalidate();
                         txtfrom.Update();
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                             progbar.Value = slmaxi;
@@ -518,24 +517,24 @@ namespace USB_TTR
             byte[] err = new byte[1];
             Err = Error_Response.ErrNone;
 
-            long BufferSize_05 = numberBytes + packet_Size;
-            long peckets = BufferSize_05 / packet_Size;
-            if ((BufferSize_05 % packet_Size) != 0)
+            long bufferSize = numberBytes + packet_Size;
+            long packets = bufferSize / packet_Size;
+            if ((bufferSize % packet_Size) != 0)
             {
-                peckets += 1;
+                packets += 1;
             }
 
-            long BufferSize = peckets * packet_Size;
+            long BufferSize = packets * packet_Size;
             byte[] buffer = new byte[BufferSize + 1];
 
             int received = 0;
             int temp = 0;
-            int to_received_peckets = 1;
+            int to_received_packets = 1;
 
             Application.DoEvents();
 
-            int step = Convert.ToInt32(BufferSize / peckets);
-            int slmaxi = step * Convert.ToInt32(peckets);
+            int step = Convert.ToInt32(BufferSize / packets);
+            int slmaxi = step * Convert.ToInt32(packets);
             progbar.Maximum = slmaxi;
 
             using (stream)
@@ -571,11 +570,11 @@ namespace USB_TTR
                             }
                             if ((report[2] + report[3] * 256) % packet_Size > 0)
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size + 1;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size + 1;
                             }
                             else
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size;
                             }
                             temp = i;
                         }
@@ -592,7 +591,7 @@ namespace USB_TTR
                             }
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                             progbar.Value = slmaxi;
@@ -632,7 +631,7 @@ namespace USB_TTR
 
             int received = 0;
             int temp = 0;
-            int to_received_peckets = 1;
+            int to_received_packets = 1;
 
 
             using (stream)
@@ -669,11 +668,11 @@ namespace USB_TTR
                             }
                             if ((report[2] + report[3] * 256) % packet_Size > 0)
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size + 1;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size + 1;
                             }
                             else
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size;
                             }
                             temp = i;
                         }
@@ -690,7 +689,7 @@ namespace USB_TTR
                             }
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                             break;
@@ -713,14 +712,14 @@ namespace USB_TTR
         public byte[] Read_Usb_Received2(ref int Err, long fSize)
         {
             //fsize: file size 
-            long BufferSize_05 = fSize + packet_Size;
-            long peckets = BufferSize_05 / packet_Size;
-            if ((BufferSize_05 % packet_Size) != 0)
+            long bufferSize = fSize + packet_Size;
+            long packets = bufferSize / packet_Size;
+            if ((bufferSize % packet_Size) != 0)
             {
-                peckets += 1;
+                packets += 1;
             }
 
-            long BufferSize = peckets * packet_Size;
+            long BufferSize = packets * packet_Size;
                         
             bool flag = true;
             byte[] err = new byte[1];
@@ -730,7 +729,7 @@ namespace USB_TTR
 
             int received = 0;
             int temp = 0;
-            long to_received_peckets = 1;
+            long to_received_packets = 1;
             
             using (stream)
             {
@@ -763,7 +762,7 @@ namespace USB_TTR
                             {
                                 buffer[i] = report[i];
                             }
-                            to_received_peckets = peckets;
+                            to_received_packets = packets;
                             temp = i;
                             int error_index = frame_data_offset + 1;
                             if (buffer[error_index] != 0)
@@ -780,7 +779,7 @@ namespace USB_TTR
                             }
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                         }
@@ -793,21 +792,21 @@ namespace USB_TTR
                 }
 
             }
-            return buffer.Take(Convert.ToInt32(BufferSize_05 + 1)).ToArray();
+            return buffer.Take(Convert.ToInt32(bufferSize + 1)).ToArray();
         }
 
         public byte[] Read_Usb_Received2(ref int Err, long fSize, ref Label txtfrom, ref Label txttottal, ref ProgressBar progbar)
         {
             progbar.Value = 0;
             //fsize: file size 
-            long BufferSize_05 = fSize + packet_Size;
-            long peckets = BufferSize_05 / packet_Size;
-            if ((BufferSize_05 % packet_Size) != 0)
+            long bufferSize = fSize + packet_Size;
+            long packets = bufferSize / packet_Size;
+            if ((bufferSize % packet_Size) != 0)
             {
-                peckets += 1;
+                packets += 1;
             }
 
-            long BufferSize = peckets * packet_Size;
+            long BufferSize = packets * packet_Size;
 
 
 
@@ -816,8 +815,8 @@ namespace USB_TTR
             txttottal.Invalidate();
             txttottal.Update();
 
-            int step = Convert.ToInt32(BufferSize_05 / peckets);
-            int slmaxi = step * Convert.ToInt32(peckets);
+            int step = Convert.ToInt32(bufferSize / packets);
+            int slmaxi = step * Convert.ToInt32(packets);
             progbar.Maximum = slmaxi;
 
 
@@ -829,7 +828,7 @@ namespace USB_TTR
 
             int received = 0;
             int temp = 0;
-            long to_received_peckets = 1;
+            long to_received_packets = 1;
            
             using (stream)
             {
@@ -859,7 +858,7 @@ namespace USB_TTR
                         {
                             Array.Copy(report, 0, buffer, 0, packet_Size + 1);
                             
-                            to_received_peckets = peckets;
+                            to_received_packets = packets;
                             temp = packet_Size + 1;
 
                             int error_index = frame_data_offset + 1;
@@ -884,7 +883,7 @@ namespace USB_TTR
                             txtfrom.Update();
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                             progbar.Value = slmaxi;
@@ -908,7 +907,7 @@ namespace USB_TTR
                 }
 
             }
-            return buffer.Take(Convert.ToInt32(BufferSize_05 + 1)).ToArray();
+            return buffer.Take(Convert.ToInt32(bufferSize + 1)).ToArray();
         }
 
         public byte[] Read_Usb_Received15(ref int Err, long fSize)
@@ -916,11 +915,11 @@ namespace USB_TTR
 
            
             
-            long BufferSize_05 = fSize;
-            long peckets = 10000;
+            long bufferSize = fSize;
+            long packets = 10000;
            
 
-            long BufferSize = peckets * packet_Size;
+            long BufferSize = packets * packet_Size;
 
             double k_bytes = fSize / 1024;
             bool flag = true;
@@ -931,7 +930,7 @@ namespace USB_TTR
 
             int received = 0;
             int temp = 0;
-            long to_received_peckets = 1;
+            long to_received_packets = 1;
 
             using (stream)
             {
@@ -961,7 +960,7 @@ namespace USB_TTR
                         {
                             Array.Copy(report, 0, buffer, 0, packet_Size + 1);
                             
-                            to_received_peckets = peckets;
+                            to_received_packets = packets;
                             temp = packet_Size + 1;
                             int error_index = frame_data_offset + 1;
                             if (buffer[error_index] != 0)
@@ -980,7 +979,7 @@ namespace USB_TTR
                             k_bytes = temp / 1024;
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                             break;                            
@@ -996,7 +995,7 @@ namespace USB_TTR
                 }
 
             }
-            return buffer.Take(Convert.ToInt32(BufferSize_05 + 1)).ToArray();
+            return buffer.Take(Convert.ToInt32(bufferSize + 1)).ToArray();
         }
 
         public byte[] Read_Usb_Received2(ref int Err, long fSize, ref ProgressBar progbar)
@@ -1004,18 +1003,18 @@ namespace USB_TTR
 
             progbar.Value = 0;
             //fsize: file size 
-            long BufferSize_05 = fSize + packet_Size;
-            long peckets = BufferSize_05 / packet_Size;
-            if ((BufferSize_05 % packet_Size) != 0)
+            long bufferSize = fSize + packet_Size;
+            long packets = bufferSize / packet_Size;
+            if ((bufferSize % packet_Size) != 0)
             {
-                peckets += 1;
+                packets += 1;
             }
 
-            long BufferSize = peckets * packet_Size;
+            long BufferSize = packets * packet_Size;
 
 
-            int step = Convert.ToInt32(BufferSize_05 / peckets);
-            int slmaxi = step * Convert.ToInt32(peckets);
+            int step = Convert.ToInt32(bufferSize / packets);
+            int slmaxi = step * Convert.ToInt32(packets);
             progbar.Maximum = slmaxi;
 
 
@@ -1027,7 +1026,7 @@ namespace USB_TTR
 
             int received = 0;
             int temp = 0;
-            long to_received_peckets = 1;
+            long to_received_packets = 1;
 
             using (stream)
             {
@@ -1061,7 +1060,7 @@ namespace USB_TTR
                                 buffer[i] = report[i];
                             }
 
-                            to_received_peckets = peckets;
+                            to_received_packets = packets;
                             temp = i;
                             int error_index = frame_data_offset + 1;
                             if (buffer[error_index] != 0)
@@ -1078,7 +1077,7 @@ namespace USB_TTR
                             }
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                             progbar.Value = slmaxi;
@@ -1102,7 +1101,7 @@ namespace USB_TTR
                 }
 
             }
-            return buffer.Take(Convert.ToInt32(BufferSize_05 + 1)).ToArray();
+            return buffer.Take(Convert.ToInt32(bufferSize + 1)).ToArray();
         
         }
         
@@ -1117,7 +1116,7 @@ namespace USB_TTR
 
             int received = 0;
             int temp = 0;
-            int to_received_peckets = 1;
+            int to_received_packets = 1;
 
 
             using (stream)
@@ -1154,11 +1153,11 @@ namespace USB_TTR
                             }
                             if ((report[2] + report[3] * 256) % packet_Size > 0)
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size + 1;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size + 1;
                             }
                             else
                             {
-                                to_received_peckets = (report[2] + report[3] * 256) / packet_Size;
+                                to_received_packets = (report[2] + report[3] * 256) / packet_Size;
                             }
                             temp = i;
                         }
@@ -1175,7 +1174,7 @@ namespace USB_TTR
                             }
                         }
 
-                        if (received == to_received_peckets)
+                        if (received == to_received_packets)
                         {
                             flag = false;
                         }

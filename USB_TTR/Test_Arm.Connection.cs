@@ -90,10 +90,10 @@ namespace USB_TTR
                 cmbWRTCMod.Focus();
                 return;
             }
-            byte canvesmod = 0;
-            if (cmbWRTCMod.Text == "date & weekday") canvesmod = 0;
-            else if (cmbWRTCMod.Text == "only time") canvesmod = 1;
-            else if (cmbWRTCMod.Text == "date & time & weekday") canvesmod = 2;
+            byte rtcMode = 0;
+            if (cmbWRTCMod.Text == "date & weekday") rtcMode = 0;
+            else if (cmbWRTCMod.Text == "only time") rtcMode = 1;
+            else if (cmbWRTCMod.Text == "date & time & weekday") rtcMode = 2;
             else
             {
                 MessageBox.Show("نامعتبر است MOD پارامتر", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -102,7 +102,7 @@ namespace USB_TTR
 
             string times;
             DateTime sysdate2;
-            if (canvesmod == 2)
+            if (rtcMode == 2)
             {
                 sysdate2 = DateTime.Now;
                 string windowstotaldatetime = null;
@@ -121,7 +121,7 @@ namespace USB_TTR
                 cmbWD.SelectedItem = times;
 
             }
-            else if (canvesmod == 1)
+            else if (rtcMode == 1)
             {
                 sysdate2 = DateTime.Now;
                 string windowstotaldatetime = null;
@@ -132,7 +132,7 @@ namespace USB_TTR
                 txtM.Text = (windowstotaldatetime.Substring(10, 2));
                 txtS.Text = (windowstotaldatetime.Substring(12, 2));
             }
-            else if (canvesmod == 0)
+            else if (rtcMode == 0)
             {
                 sysdate2 = DateTime.Now;
                 string windowstotaldatetime = null;
@@ -161,9 +161,9 @@ namespace USB_TTR
                 MessageBox.Show("No Device selected!");
                 return;
             }
-            string inin = "";
+            string productName = "";
             TTRCommands ttrCommands = new TTRCommands();
-            ttrCommands.select_Device("ZENREMEX USB HID", ref device, ref inin, ref P_id, ref V_id);
+            ttrCommands.select_Device("ZENREMEX USB HID", ref device, ref productName, ref P_id, ref V_id);
             if (device == null)
             {
                 lblConnection.Text = "No Connection";
@@ -275,7 +275,7 @@ namespace USB_TTR
             Stream stream = null;
             OpenFileDialog open = new OpenFileDialog();
             string filename = "";
-            string born = "";
+            string filePath = "";
             open.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
             open.FilterIndex = 2;
             open.RestoreDirectory = true;
@@ -287,9 +287,9 @@ namespace USB_TTR
                     stream = open.OpenFile();
                     if (stream != null)
                     {
-                        born = open.FileName.ToString();
+                        filePath = open.FileName.ToString();
                         filename = Path.GetFileNameWithoutExtension(open.FileName.ToString());
-                        fileByteArray = System.IO.File.ReadAllBytes(born);
+                        fileByteArray = System.IO.File.ReadAllBytes(filePath);
                         int lenth = fileByteArray.Length;
                     }
                 }
@@ -321,7 +321,7 @@ namespace USB_TTR
             SetStatus(lbltotal2, "");
             Thread.Sleep(50);
             var stopwatch2 = System.Diagnostics.Stopwatch.StartNew();
-            ttrCommands.WriteUserProgramData(device, filename, born, fileByteArray, Convert.ToByte(txt_UpNom.Text), ref err,
+            ttrCommands.WriteUserProgramData(device, filename, filePath, fileByteArray, Convert.ToByte(txt_UpNom.Text), ref err,
                 ref lblfrom2, ref lbltotal2, ref progressBar2);
             stopwatch2.Stop();
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)

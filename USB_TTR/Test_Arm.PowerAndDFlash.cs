@@ -77,16 +77,16 @@ namespace USB_TTR
 
             Thread.Sleep(50);
             int FileMaxSize = 0;
-            DataTable dt_yu = dgvReadFileProperty.DataSource as DataTable;
+            DataTable dt = dgvReadFileProperty.DataSource as DataTable;
             bool chkname = false;
-            if (dt_yu.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                for (int i = 0; i <= dt_yu.Rows.Count - 1; i++)
+                for (int i = 0; i <= dt.Rows.Count - 1; i++)
 
                 {
-                    if (dt_yu.Rows[i].ItemArray[1].ToString().Trim() == outdata)
+                    if (dt.Rows[i].ItemArray[1].ToString().Trim() == outdata)
                     {
-                        FileMaxSize = Convert.ToInt32(dt_yu.Rows[i].ItemArray[3]);
+                        FileMaxSize = Convert.ToInt32(dt.Rows[i].ItemArray[3]);
                         chkname = true;
                         break;
                     }
@@ -563,16 +563,16 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             SetStatus(txtTimeLowPower, "");
             Thread.Sleep(50);
             int FileMaxSize = 0;
-            DataTable dt_yu = dgvReadFileProperty.DataSource as DataTable;
+            DataTable dt = dgvReadFileProperty.DataSource as DataTable;
             bool chkname = false;
-            if (dt_yu.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                for (int i = 0; i <= dt_yu.Rows.Count - 1; i++)
+                for (int i = 0; i <= dt.Rows.Count - 1; i++)
 
                 {
-                    if (dt_yu.Rows[i].ItemArray[1].ToString().Trim() == outdata)
+                    if (dt.Rows[i].ItemArray[1].ToString().Trim() == outdata)
                     {
-                        FileMaxSize = Convert.ToInt32(dt_yu.Rows[i].ItemArray[3]);
+                        FileMaxSize = Convert.ToInt32(dt.Rows[i].ItemArray[3]);
                         chkname = true;
                         break;
                     }
@@ -665,16 +665,16 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             SetStatus(txtVoltTime, "");
             Thread.Sleep(50);
             int FileMaxSize = 0;
-            DataTable dt_yu = dgvReadFileProperty.DataSource as DataTable;
+            DataTable dt = dgvReadFileProperty.DataSource as DataTable;
             bool chkname = false;
-            if (dt_yu.Rows.Count > 0)
+            if (dt.Rows.Count > 0)
             {
-                for (int i = 0; i <= dt_yu.Rows.Count - 1; i++)
+                for (int i = 0; i <= dt.Rows.Count - 1; i++)
 
                 {
-                    if (dt_yu.Rows[i].ItemArray[1].ToString().Trim() == outdata)
+                    if (dt.Rows[i].ItemArray[1].ToString().Trim() == outdata)
                     {
-                        FileMaxSize = Convert.ToInt32(dt_yu.Rows[i].ItemArray[3]);
+                        FileMaxSize = Convert.ToInt32(dt.Rows[i].ItemArray[3]);
                         chkname = true;
                         break;
                     }

@@ -677,8 +677,8 @@ namespace USB_TTR
                         });
 
                         string argument11 = path;
-                        string x11 = "/select, \"" + argument11 + "\"";
-                        Process.Start("explorer.exe", x11);
+                        string explorerArgs = "/select, \"" + argument11 + "\"";
+                        Process.Start("explorer.exe", explorerArgs);
                     }
                     else
                     {

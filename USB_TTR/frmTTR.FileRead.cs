@@ -36,17 +36,17 @@ namespace USB_TTR
 				var myErrorCode = 0;
 				if (!System.IO.File.Exists(filePath))
 				{
-					var myTTRCommands = new USB_TTR.TTRCommands();
+					var ttrCommands = new USB_TTR.TTRCommands();
 					SetStatus(lblFrom, "");
 					SetStatus(lblTotal, "");
 					System.Threading.Thread.Sleep(50);
 					if (chkUpdateLbl.Checked)
 					{
-						myTTRCommands.ReadFile(device, fileName, fileNo, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref fileData, ref myErrorCode, ref lblFrom, ref lblTotal, ref progressBar1);
+						ttrCommands.ReadFile(device, fileName, fileNo, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref fileData, ref myErrorCode, ref lblFrom, ref lblTotal, ref progressBar1);
 					}
 					else
 					{
-						myTTRCommands.ReadFile(device, fileName, fileNo, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref fileData, ref myErrorCode, ref progressBar1);
+						ttrCommands.ReadFile(device, fileName, fileNo, Convert.ToInt32(txtFromOffs.Text), Convert.ToInt32(txtNumOfss.Text), ref fileData, ref myErrorCode, ref progressBar1);
 					}
 					if (myErrorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 					{
@@ -128,8 +128,8 @@ namespace USB_TTR
 			else
 			{
 				string fileName = dgvReadFileProperty.CurrentRow.Cells["Name"].Value.ToString();
-				var myTTRCommands = new USB_TTR.TTRCommands();
-				myTTRCommands.Open_File(device, fileName, ref errorCode);
+				var ttrCommands = new USB_TTR.TTRCommands();
+				ttrCommands.Open_File(device, fileName, ref errorCode);
 				if (errorCode == TTRCommands.Error_Response.ErrNone)
 				{
 					MessageBox.Show("باز کردن فایل با موفقیت انجام شد", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -158,8 +158,8 @@ namespace USB_TTR
 			var sectorNo = 0;
 			var sectorAddress = 0;
 			var errorCode = 0;
-			var myTTRCommands = new USB_TTR.TTRCommands();
-			myTTRCommands.Read_First_Empty_Sector(device, ref sectorNo, ref sectorAddress, ref errorCode);
+			var ttrCommands = new USB_TTR.TTRCommands();
+			ttrCommands.Read_First_Empty_Sector(device, ref sectorNo, ref sectorAddress, ref errorCode);
 			if (errorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 			{
 				MessageBox.Show(string.Concat("No device selected", Environment.NewLine, "Error code :", errorCode), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -194,8 +194,8 @@ namespace USB_TTR
 				{
 					var myErrorCode = 0;
 					var status = Convert.ToChar(cmbSetUP_Status.Text);
-					var myTTRCommands = new USB_TTR.TTRCommands();
-					myTTRCommands.Set_User_Program_Status(device, Convert.ToByte(txtSetUP_Num.Text), status, ref myErrorCode);
+					var ttrCommands = new USB_TTR.TTRCommands();
+					ttrCommands.Set_User_Program_Status(device, Convert.ToByte(txtSetUP_Num.Text), status, ref myErrorCode);
 					txtErrSetUP.Text = myErrorCode.ToString();
 					if (myErrorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 					{
@@ -222,8 +222,8 @@ namespace USB_TTR
 		private void btnCloseAllFiles_Click(object sender, EventArgs e)
 		{
 			int errorCode = 0;
-			var myTTRCommands = new USB_TTR.TTRCommands();
-			myTTRCommands.Close_All_Files(device, ref errorCode);
+			var ttrCommands = new USB_TTR.TTRCommands();
+			ttrCommands.Close_All_Files(device, ref errorCode);
 			if (errorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 			{
 				MessageBox.Show(string.Concat("No device selected", Environment.NewLine, "Error code :", errorCode), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -260,8 +260,8 @@ namespace USB_TTR
 			{
 				var nof = Convert.ToInt32(txtNOF.Text);
 				var nouc = Convert.ToInt32(txtNOUC.Text);
-				var myTTRCommands = new USB_TTR.TTRCommands();
-				myTTRCommands.WriteHardProperty(device, nof, nouc, ref myErrorCode);
+				var ttrCommands = new USB_TTR.TTRCommands();
+				ttrCommands.WriteHardProperty(device, nof, nouc, ref myErrorCode);
 				if (myErrorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 				{
 					MessageBox.Show(string.Concat("No device selected", Environment.NewLine, "Error code :", myErrorCode), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -304,8 +304,8 @@ namespace USB_TTR
 				var myErrorCode = 0;
 				if (!System.IO.File.Exists(filePath))
 				{
-					var myTTRCommands = new USB_TTR.TTRCommands();
-					myTTRCommands.ReadDFlashPage(device, pageNo, offset, numOfBytes, ref pageData, ref myErrorCode);
+					var ttrCommands = new USB_TTR.TTRCommands();
+					ttrCommands.ReadDFlashPage(device, pageNo, offset, numOfBytes, ref pageData, ref myErrorCode);
 					if (myErrorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 					{
 						MessageBox.Show(string.Concat("No device selected", Environment.NewLine, "Error code :", myErrorCode), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -397,12 +397,12 @@ namespace USB_TTR
 				lblwait.Refresh();
 				int itemNo = Convert.ToInt32(txtPageOrSectorOrBlockNo.Text);
 				int selectedIndex = cmbEraseType.SelectedIndex + 1;
-				var myTTRCommands = new USB_TTR.TTRCommands()
+				var ttrCommands = new USB_TTR.TTRCommands()
 				{
 					WriteTimeOut = 20000,
 					ReadTimeOut = 100000
 				};
-				myTTRCommands.Erase_Dflash(device, selectedIndex, itemNo, ref myErrorCode);
+				ttrCommands.Erase_Dflash(device, selectedIndex, itemNo, ref myErrorCode);
 				if (myErrorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 				{
 					MessageBox.Show(string.Concat("No device selected", Environment.NewLine, "Error code :", myErrorCode), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -477,7 +477,7 @@ namespace USB_TTR
 				{
 					byte[] programData = null;
 					int errorCode = 0;
-					var myTTRCommands = new USB_TTR.TTRCommands();
+					var ttrCommands = new USB_TTR.TTRCommands();
 					Stream stream = null;
 					var openFileDialog = new OpenFileDialog();
 					string programName = "";
@@ -521,7 +521,7 @@ namespace USB_TTR
 							SetStatus(lbltotal2, "");
 							System.Threading.Thread.Sleep(50);
 							var stopwatch = System.Diagnostics.Stopwatch.StartNew();
-							myTTRCommands.WriteUserProgramData(device, programName, programPath, programData, Convert.ToByte(txt_UpNom.Text), ref errorCode, ref lblfrom2, ref lbltotal2, ref progressBar2);
+							ttrCommands.WriteUserProgramData(device, programName, programPath, programData, Convert.ToByte(txt_UpNom.Text), ref errorCode, ref lblfrom2, ref lbltotal2, ref progressBar2);
 							stopwatch.Stop();
 							if (errorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 							{
@@ -587,8 +587,8 @@ namespace USB_TTR
 			}
 			int errorCode = 0;
 			int programNo = 0;
-			var myTTRCommands = new USB_TTR.TTRCommands();
-			myTTRCommands.ExecuteUserProgram(device, programNo, ref errorCode);
+			var ttrCommands = new USB_TTR.TTRCommands();
+			ttrCommands.ExecuteUserProgram(device, programNo, ref errorCode);
 			if (errorCode == TTRCommands.Error_Response.ERROR_DeviceSelected)
 			{
 				MessageBox.Show(string.Concat("No device selected", Environment.NewLine, "Error code :", errorCode), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);

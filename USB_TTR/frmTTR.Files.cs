@@ -378,13 +378,13 @@ namespace USB_TTR
                 // Get elapsed time in seconds
                 double elapse = stopWatch.Elapsed.TotalSeconds;
                 // Format Text
-                string Sfee = string.Format("{0:0.##}", elapse);
+                string elapsedStr = string.Format("{0:0.##}", elapse);
 
                 // Pause briefly to allow UI update
                 Thread.Sleep(50);
                 btnReadFileProperty_Click(sender, e);
                 // Show elapsed time
-                System.Windows.Forms.MessageBox.Show("نوشتن  فایل با موفقیت انجام شد" + Environment.NewLine + "مدت زمان : " + Sfee + " ثانیه ", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                System.Windows.Forms.MessageBox.Show("نوشتن  فایل با موفقیت انجام شد" + Environment.NewLine + "مدت زمان : " + elapsedStr + " ثانیه ", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
                 return;
             }
             else if (Err == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
@@ -502,10 +502,10 @@ namespace USB_TTR
                 // Get elapsed time in seconds
                 double elapse = stopWatch.Elapsed.TotalSeconds;
                 // Format Text
-                string Sfee = string.Format("{0:0.##}", elapse);
+                string elapsedStr = string.Format("{0:0.##}", elapse);
                 // Show elapsed time
 
-                System.Windows.Forms.MessageBox.Show(@"خواندن  فایل با موفقیت انجام شد" + Environment.NewLine + "مدت زمان : " + Sfee + " ثانیه ", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                System.Windows.Forms.MessageBox.Show(@"خواندن  فایل با موفقیت انجام شد" + Environment.NewLine + "مدت زمان : " + elapsedStr + " ثانیه ", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
             else if (Err == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
             {
@@ -600,7 +600,7 @@ namespace USB_TTR
                 // Get elapsed time in seconds
                 double elapse = stopWatch.Elapsed.TotalSeconds;
                 // Format Text
-                string Sfee = string.Format("{0:0.##}", elapse);
+                string elapsedStr = string.Format("{0:0.##}", elapse);
             }
             else if (Err == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
             {

@@ -622,9 +622,9 @@ namespace USB_TTR
                 lblwait.Visible = false;
                 System.Threading.Thread.Sleep(50);
                 btnReadFileProperty_Click(sender, e);
-                int sbz = 0;
-                int scf = 0;
-                ttrCommands.WriteHardProperty(device, sbz, scf, ref err);
+                int nof = 0;
+                int nouc = 0;
+                ttrCommands.WriteHardProperty(device, nof, nouc, ref err);
                 if (err == TTRCommands.Error_Response.ErrNone)
                 {
                     MessageBox.Show("حذف  فایل ها با موفقیت انجام شد", "توجه", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
