@@ -470,8 +470,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(frame, received_data, ref err_nom) == true)
                     {
-                        int mspID = Convert.ToInt32(received_data[3]);
-                        int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
                         byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
@@ -783,8 +781,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(frame, received_data, ref err_nom) == true)
                     {
-                        int mspID = Convert.ToInt32(received_data[3]);
-                        int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
                         byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
@@ -861,8 +857,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(frame, received_data, ref err_nom) == true)
                     {
-                        int mspID = Convert.ToInt32(received_data[3]);
-                        int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
                         byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
@@ -931,8 +925,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(frame, received_data, ref err_nom) == true)
                     {
-                        int mspID = Convert.ToInt32(received_data[3]);
-                        int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
                         byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] != 0)
@@ -1006,8 +998,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(frame, received_data, ref err_nom) == true)
                     {
-                        int mspID = Convert.ToInt32(received_data[3]);
-                        int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
                         byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] == 0)
@@ -1087,8 +1077,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(frame, received_data, ref err_nom) == true)
                     {
-                        int mspID = Convert.ToInt32(received_data[3]);
-                        int DataFlowControl = Convert.ToInt32(received_data[2]);
                         int temp = frame_data_offset + 1;
                         byte[] pass_inputframe = get_Receive_Data(frame, received_data);
                         if (received_data[temp] == 0)

@@ -41,7 +41,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(Command_frame, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -93,7 +92,6 @@ namespace USB_TTR
                 byte[] receive = Read_Usb_Received2(ref errnom,fileSize);
                 if (errnom == Error_Response.ErrNone)
                 {
-                    int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                     int length_data_offset = frame_data_offset + 1;
                     byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -149,7 +147,6 @@ namespace USB_TTR
                 byte[] receive = Read_Usb_Received2(ref errnom,fileSize,ref from, ref total, ref progbar);
                 if (errnom == Error_Response.ErrNone)
                 {
-                    int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                     int length_data_offset = frame_data_offset + 1;
                     byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -205,7 +202,6 @@ namespace USB_TTR
                 byte[] receive = Read_Usb_Received2(ref errnom,fileSize,ref progbar);
                 if (errnom == Error_Response.ErrNone)
                 {
-                    int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                     int length_data_offset = frame_data_offset + 1;
                     byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -267,7 +263,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(Command_frame, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -324,7 +319,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(Command_frame, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -381,7 +375,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(Command_frame, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -434,7 +427,6 @@ namespace USB_TTR
                 byte[] receive = Read_Usb_Received(ref errnom);
                 if (errnom == Error_Response.ErrNone)
                 {
-                    int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                     int length_data_offset = frame_data_offset + 1;
                     byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -496,7 +488,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(command, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(command, receive);
 
@@ -533,7 +524,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(command, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(command, receive);
 
@@ -577,7 +567,6 @@ namespace USB_TTR
                 byte[] receive = Read_Usb_Received(ref errnom);
                 if (errnom == Error_Response.ErrNone)
                 {
-                    int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                     int length_data_offset = frame_data_offset + 1;
                     byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -621,7 +610,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(Command_frame, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -657,7 +645,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(Command_frame, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(Command_frame, receive);
 
@@ -693,7 +680,6 @@ namespace USB_TTR
                 {
                     if (check_Data_Receive_Validate(Command_frame, receive, ref errnom))
                     {
-                        int cl = Convert.ToInt32(receive[3]); int ch = Convert.ToInt32(receive[2]);
                         int length_data_offset = frame_data_offset + 1;
                         byte[] bytes = get_Receive_Data(Command_frame, receive);
 

@@ -942,7 +942,7 @@ namespace USB_TTR
                     int  indexno=frame_data_offset+1;
                       if (received_buffer[indexno]==0)
                       {
-                          Contrast = Convert.ToInt32(received_buffer[frame_data_offset+1 +1]);
+                          Contrast = received_buffer[frame_data_offset+1 +1];
                       }
                      else {ErrNom = Error_Response.Err_Execute; }
                   }

@@ -41,8 +41,6 @@ namespace USB_TTR
                     if (check_Data_Receive_Validate(Pass_OutFrame, inMessage, ref ErrLcl))
                     {
 
-                        int totallen = Convert.ToInt32(inMessage[3]);
-                        int CommandaLb_Recv = Convert.ToInt32(inMessage[2]);
                         int cmd_acknowledge_Start = frame_data_offset + DataLen;
                         byte[] pass_inputframe = get_Receive_Data(Pass_OutFrame, inMessage);
 
@@ -725,42 +723,42 @@ namespace USB_TTR
             for (i = 0; i < 20; i++)
             {
                 Pass_OutFrame[offset + i] = Convert.ToByte(FName[i]);
-                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + i]);
+                CheckSum ^= Pass_OutFrame[offset + i];
             }
             offset += i;
 
             if (FSize > 65535)
                 FSize = 65535;
             Pass_OutFrame[offset] = Convert.ToByte(FSize % 256);
-            CheckSum ^= Convert.ToByte(Pass_OutFrame[offset]);
+            CheckSum ^= Pass_OutFrame[offset];
             Pass_OutFrame[offset + 1] = Convert.ToByte(FSize / 256);
-            CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + 1]);
+            CheckSum ^= Pass_OutFrame[offset + 1];
             offset += 2;
 
             for (i = 0; i < 8; i++)
             {
                 Pass_OutFrame[offset + i] = Convert.ToByte(RDate[i]);
-                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + i]);
+                CheckSum ^= Pass_OutFrame[offset + i];
             }
             offset += i;
 
             for (i = 0; i < 6; i++)
             {
                 Pass_OutFrame[offset + i] = Convert.ToByte(RTime[i]);
-                CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + i]);
+                CheckSum ^= Pass_OutFrame[offset + i];
             }
             offset += i;
 
             Pass_OutFrame[offset] = Convert.ToByte(StartAdd % 256);
-            CheckSum ^= Convert.ToByte(Pass_OutFrame[offset]);
+            CheckSum ^= Pass_OutFrame[offset];
             Pass_OutFrame[offset + 1] = Convert.ToByte((StartAdd / 256) % 256);
-            CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + 1]);
+            CheckSum ^= Pass_OutFrame[offset + 1];
             Pass_OutFrame[offset + 2] = Convert.ToByte(StartAdd / 65536);
-            CheckSum ^= Convert.ToByte(Pass_OutFrame[offset + 2]);
+            CheckSum ^= Pass_OutFrame[offset + 2];
             offset += 3;
 
             Pass_OutFrame[offset] = Convert.ToByte(Status);
-            CheckSum ^= Convert.ToByte(Pass_OutFrame[offset]);
+            CheckSum ^= Pass_OutFrame[offset];
             offset += 1;
 
             Pass_OutFrame[offset] = Convert.ToByte(CheckSum);
