@@ -120,9 +120,9 @@ namespace USB_TTR
         }
 
         // Reads a number of NumLen bytes (low byte first) from the device
-        private void Read_Number(HidDevice device, int CommandaLb, int NumLen, ref int Number, ref int ErrNom)
+        private void Read_Number(HidDevice device, int CommandLabel, int NumLen, ref int Number, ref int ErrNom)
         {
-            byte[] pass_inputframe = Send_Frame(device, CommandaLb, new byte[0], ref ErrNom);
+            byte[] pass_inputframe = Send_Frame(device, CommandLabel, new byte[0], ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
                 return;
             Number = 0;
@@ -178,14 +178,14 @@ namespace USB_TTR
         }
 
         // Sends a command with its data; the data of the response, null on an error
-        private byte[] Send_Frame(HidDevice device, int CommandaLb, byte[] Data, ref int ErrNom)
+        private byte[] Send_Frame(HidDevice device, int CommandLabel, byte[] Data, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
                 return null;
 
-            byte[] OutFrame = Prepear_frame_part(constant_command_frame_len + Data.Length, CommandaLb);
+            byte[] OutFrame = Prepear_frame_part(constant_command_frame_len + Data.Length, CommandLabel);
             Array.Copy(Data, 0, OutFrame, frame_data_offset, Data.Length);
             OutFrame[frame_data_offset + Data.Length] = calculate_checksum(OutFrame);
             OutFrame[frame_data_offset + Data.Length + 1] = Terminator_H11;

@@ -312,9 +312,9 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int total_frame_size = 10114;
+            int CommandLabel = 10114;
             int Message_field_len = constant_command_frame_len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             val = program_address;
@@ -434,8 +434,8 @@ namespace USB_TTR
             //Check FileName
             if (!string.IsNullOrWhiteSpace(FileName))
             {
-                if (FileName.Length <= 19)
-                    FileName = FileName.PadRight(19, ' ');
+                if (FileName.Length <= F_Len)
+                    FileName = FileName.PadRight(F_Len, ' ');
                 else
                 {
                     ErrNom = Error_File.InvalidFileName_Len;
@@ -449,9 +449,9 @@ namespace USB_TTR
             }
 
             byte i;
-            int total_frame_size = 60100;
+            int CommandLabel = 60100;
             int Message_field_len = constant_command_frame_len + F_Len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
@@ -504,10 +504,10 @@ namespace USB_TTR
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
-            int total_frame_size = 60101;
+            int CommandLabel = 60101;
             int Message_field_len = constant_command_frame_len + 0;
             total_received_packet = 0;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
 
             frame[frame_data_offset + 0] = calculate_checksum(frame);
             frame[frame_data_offset + 1] = Terminator_H11;
@@ -568,10 +568,10 @@ namespace USB_TTR
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
-            int total_frame_size = 60102;
+            int CommandLabel = 60102;
             int Message_field_len = constant_command_frame_len + 7;
             total_received_packet = 0;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
 
             frame[frame_data_offset + 0] = Convert.ToByte(NOF);
             frame[frame_data_offset + 1] = Convert.ToByte(NOUC % 256);
@@ -639,10 +639,10 @@ namespace USB_TTR
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
-            int total_frame_size = 60103;
+            int CommandLabel = 60103;
             int Message_field_len = constant_command_frame_len + 0;
             total_received_packet = 0;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
 
             frame[frame_checksum_offset] = calculate_checksum(frame);
             frame[frame_terminator_offset] = Terminator_H11;
@@ -731,8 +731,8 @@ namespace USB_TTR
             //Check FileName
             if (!string.IsNullOrWhiteSpace(FileName))
             {
-                if (FileName.Length <= 19)
-                    FileName = FileName.PadRight(19, ' ');
+                if (FileName.Length <= F_Len)
+                    FileName = FileName.PadRight(F_Len, ' ');
                 else
                 {
                     ErrNom = Error_File.InvalidFileName_Len;
@@ -748,8 +748,8 @@ namespace USB_TTR
             //Check New_FileName
             if (!string.IsNullOrWhiteSpace(New_FileName))
             {
-                if (New_FileName.Length <= 19)
-                    New_FileName = New_FileName.PadRight(19, ' ');
+                if (New_FileName.Length <= F_Len)
+                    New_FileName = New_FileName.PadRight(F_Len, ' ');
                 else
                 {
                     ErrNom = Error_File.InvalidFileName_Len;
@@ -763,9 +763,9 @@ namespace USB_TTR
             }
 
             byte i, j;
-            int total_frame_size = 60104;
+            int CommandLabel = 60104;
             int Message_field_len = constant_command_frame_len + F_Len + F_Len;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             j = i; // load fileName into frame buffer
@@ -818,8 +818,8 @@ namespace USB_TTR
             //Check FileName
             if (!string.IsNullOrWhiteSpace(FileName))
             {
-                if (FileName.Length <= 19)
-                    FileName = FileName.PadRight(19, ' ');
+                if (FileName.Length <= F_Len)
+                    FileName = FileName.PadRight(F_Len, ' ');
                 else
                 {
                     ErrNom = Error_File.InvalidFileName_Len;
@@ -839,9 +839,9 @@ namespace USB_TTR
             }
 
             byte i;
-            int total_frame_size = 60105;
+            int CommandLabel = 60105;
             int Message_field_len = constant_command_frame_len + F_Len + 1;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             frame[frame_data_offset + i] = Convert.ToByte(DeletePhysically);
@@ -894,8 +894,8 @@ namespace USB_TTR
             //Check FileName
             if (!string.IsNullOrWhiteSpace(FileName))
             {
-                if (FileName.Length <= 19)
-                    FileName = FileName.PadRight(19, ' ');
+                if (FileName.Length <= F_Len)
+                    FileName = FileName.PadRight(F_Len, ' ');
                 else
                 {
                     ErrNom = Error_File.InvalidFileName_Len;
@@ -909,9 +909,9 @@ namespace USB_TTR
             }
 
             byte i;
-            int total_frame_size = 60106;
+            int CommandLabel = 60106;
             int Message_field_len = constant_command_frame_len + F_Len;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             frame[frame_data_offset + i] = calculate_checksum(frame);
@@ -962,8 +962,8 @@ namespace USB_TTR
             //Check FileName
             if (!string.IsNullOrWhiteSpace(FileName))
             {
-                if (FileName.Length <= 19)
-                    FileName = FileName.PadRight(19, ' ');
+                if (FileName.Length <= F_Len)
+                    FileName = FileName.PadRight(F_Len, ' ');
                 else
                 {
                     ErrNom = Error_File.InvalidFileName_Len;
@@ -977,9 +977,9 @@ namespace USB_TTR
             }
 
             byte i;
-            int total_frame_size = 60107;
+            int CommandLabel = 60107;
             int Message_field_len = constant_command_frame_len + F_Len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
@@ -1041,8 +1041,8 @@ namespace USB_TTR
             //Check FileName
             if (!string.IsNullOrWhiteSpace(FileName))
             {
-                if (FileName.Length <= 19)
-                    FileName = FileName.PadRight(19, ' ');
+                if (FileName.Length <= F_Len)
+                    FileName = FileName.PadRight(F_Len, ' ');
                 else
                 {
                     ErrNom = Error_File.InvalidFileName_Len;
@@ -1056,9 +1056,9 @@ namespace USB_TTR
             }
 
             byte i;
-            int total_frame_size = 60107;
+            int CommandLabel = 60107;
             int Message_field_len = constant_command_frame_len + F_Len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, total_frame_size);
+            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);

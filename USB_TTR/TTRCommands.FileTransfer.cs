@@ -16,7 +16,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             byte i; 
@@ -72,7 +72,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             byte i;
@@ -127,7 +127,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             byte i;
@@ -182,7 +182,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             byte i;
@@ -237,7 +237,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             int cid = 60112;
@@ -293,7 +293,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             int cid = 60112;
@@ -349,7 +349,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             int cid = 60112;
@@ -589,7 +589,7 @@ namespace USB_TTR
 
             // file name
             if (String.IsNullOrWhiteSpace(FileName)) { ErrNom = Error_File.InvalidFileName_Empty; return; }
-            else if (FileName.Length <= 19) FileName = FileName.PadRight(19, ' ');
+            else if (FileName.Length <= F_Len) FileName = FileName.PadRight(F_Len, ' ');
             else { ErrNom = Error_File.InvalidFileName_Len; return; }
 
             byte i;

@@ -20,8 +20,8 @@ namespace USB_TTR
             
             int commandCode = 10100;
            
-            int ResponseLength = constant_command_frame_len;
-            byte[] commandFrame = Prepear_frame_part(ResponseLength, commandCode);
+            int FrameLen = constant_command_frame_len;
+            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
             
             commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);
             commandFrame[frame_terminator_offset] = Terminator_H11;
@@ -65,8 +65,8 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone) return;
 
             int commandCode = 10101;
-            int ResponseLength = constant_command_frame_len;
-            byte[] commandFrame = Prepear_frame_part(ResponseLength, commandCode);
+            int FrameLen = constant_command_frame_len;
+            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);
             commandFrame[frame_terminator_offset] = Terminator_H11;
@@ -750,8 +750,8 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone) return;
 
             int commandCode = 10102;           
-            int ResponseLength = constant_command_frame_len + 4; 
-            byte[] commandFrame = Prepear_frame_part(ResponseLength, commandCode);
+            int FrameLen = constant_command_frame_len + 4; 
+            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = Convert.ToByte(fromNumber/256);
             commandFrame[frame_data_offset+1] = Convert.ToByte(fromNumber%256);
@@ -795,8 +795,8 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone) return;
 
             int commandCode =10103;
-            int ResponseLength = constant_command_frame_len + 7; 
-            byte[] commandFrame = Prepear_frame_part(ResponseLength, commandCode);
+            int FrameLen = constant_command_frame_len + 7; 
+            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = Convert.ToByte(year/256);  
             commandFrame[frame_data_offset+1] = Convert.ToByte(year%256);  
@@ -836,8 +836,8 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone) return;
 
             int commandCode =10104;           
-            int ResponseLength = constant_command_frame_len + 4; 
-            byte[] commandFrame = Prepear_frame_part(ResponseLength, commandCode);
+            int FrameLen = constant_command_frame_len + 4; 
+            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = Convert.ToByte(fromNumber/256);
             commandFrame[frame_data_offset+1] = Convert.ToByte(fromNumber%256);
@@ -870,8 +870,8 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone) return;
 
             int commandCode =10105;
-            int ResponseLength = constant_command_frame_len; 
-            byte[] commandFrame = Prepear_frame_part(ResponseLength, commandCode);
+            int FrameLen = constant_command_frame_len; 
+            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = calculate_checksum(commandFrame);               
             commandFrame[frame_data_offset+ 1] = Terminator_H11;
@@ -900,8 +900,8 @@ namespace USB_TTR
             
             int commandCode = 10100;
            
-            int ResponseLength = constant_command_frame_len;
-            byte[] commandFrame = Prepear_frame_part(ResponseLength, commandCode);
+            int FrameLen = constant_command_frame_len;
+            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
             
             commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);
             commandFrame[frame_terminator_offset] = Terminator_H11;
@@ -926,8 +926,8 @@ namespace USB_TTR
            if (ErrNom != Error_Response.ErrNone) return;
             
            int commandCode =11002;
-           int ResponseLength =constant_command_frame_len ; 
-           byte[] commandFrame = Prepear_frame_part(ResponseLength,commandCode);
+           int FrameLen =constant_command_frame_len ; 
+           byte[] commandFrame = Prepear_frame_part(FrameLen,commandCode);
            commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);    
            commandFrame[frame_terminator_offset] = Terminator_H11; 
             

@@ -20,11 +20,11 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 11003;
+            int CommandLabel = 11003;
             byte DataLen = 1;
             int FrameLen = constant_command_frame_len + DataLen;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = Convert.ToByte(Contrast);
@@ -69,12 +69,12 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 60117;                                                //For the Input Frame
+            int CommandLabel = 60117;                                                //For the Input Frame
             byte datalen_exp = 3;
 
             int Frame_Len = constant_command_frame_len + 1;                                 //For the Output Frame
 
-            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandaLb);
+            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandLabel);
 
             OutFrame[frame_data_offset] = dflash_no;
             OutFrame[frame_data_offset + 1] = calculate_checksum(OutFrame);
@@ -126,11 +126,11 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 10102;                                                //For the Input Frame
+            int CommandLabel = 10102;                                                //For the Input Frame
 
             int Frame_Len = constant_command_frame_len;                            //For the Output Frame
 
-            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandaLb);
+            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandLabel);
 
             OutFrame[frame_checksum_offset] = calculate_checksum(OutFrame);
             OutFrame[frame_terminator_offset] = Terminator_H11;
@@ -213,7 +213,7 @@ namespace USB_TTR
                 do
                 {
                     int size_for_this_packet = 0;
-                    byte[] msg = new byte[65];
+                    byte[] msg = new byte[packet_Size + 1];
                     msg[0] = 0;   //No Report Id
 
                     if (bytes_left > packet_Size)
@@ -268,11 +268,11 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 10103;
+            int CommandLabel = 10103;
             int FrameLen = constant_command_frame_len + 1;
             total_received_packet = 0;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = UpNum;
@@ -341,10 +341,10 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 10130;
+            int CommandLabel = 10130;
             int FrameLen = constant_command_frame_len + 1;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = Convert.ToByte(InputPara);
@@ -502,10 +502,10 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 60118;
+            int CommandLabel = 60118;
             int Frame_Len = constant_command_frame_len;                            //For the Output Frame
 
-            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandaLb);
+            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandLabel);
 
             OutFrame[frame_checksum_offset] = calculate_checksum(OutFrame);
             OutFrame[frame_terminator_offset] = Terminator_H11;
@@ -595,7 +595,7 @@ namespace USB_TTR
 
             Y = Y % 100;
 
-            int CommandaLb = 10131;
+            int CommandLabel = 10131;
             int FrameLen = constant_command_frame_len + 1;
 
             if (InputPara == 0)
@@ -611,7 +611,7 @@ namespace USB_TTR
                 FrameLen = FrameLen + 9;
             }
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = Convert.ToByte(InputPara);
@@ -688,7 +688,7 @@ namespace USB_TTR
         {
             byte i;
 
-            int CommandaLb = 10112;
+            int CommandLabel = 10112;
             int FrameLen = constant_command_frame_len + 1 + 20 + 2 + 8 + 6 + 3 + 1 + 1;
 
             CheckSum = 0;
@@ -700,7 +700,7 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             byte offset = frame_data_offset;
@@ -802,7 +802,7 @@ namespace USB_TTR
         */
         public void Set_User_Program_Status(HidDevice device, byte UpNum, char Status, ref int ErrNom)
         {
-            int CommandaLb = 60110;
+            int CommandLabel = 60110;
             int DataLen = 1 + 1;                                         //To contain UpNo Length and Status Length
             int FrameLen = constant_command_frame_len + DataLen;
             ErrNom = Error_Response.ErrNone;
@@ -813,7 +813,7 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = UpNum;
@@ -864,11 +864,11 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 10104;
+            int CommandLabel = 10104;
             int FrameLen = constant_command_frame_len;
             total_received_packet = 0;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = calculate_checksum(Pass_OutFrame);
@@ -913,11 +913,11 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            int CommandaLb = 10105;
+            int CommandLabel = 10105;
             int FrameLen = constant_command_frame_len + 1;
             total_received_packet = 0;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandaLb);
+            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = UpNum;
