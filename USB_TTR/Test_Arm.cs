@@ -510,9 +510,7 @@ public void fill_combobox()
     DateTime DT = DateTime.Now;
     string SDT = null;
     SDT =DT.ToString("yyyyMMddHHmmss");
-    string sd = SDT.Substring(0, 8);
 
-    string st = SDT.Substring(8, 6);
     txtY.Text = SDT.Substring(0, 4);
     txtMo.Text =SDT.Substring(4, 2);
     txtD.Text = SDT.Substring(6, 2);                               
