@@ -51,7 +51,7 @@ namespace USB_TTR
         /*
         #Frame :  Header(1) Length(2) NodeID(2) CommandCode(2) Data(n) CheckSum(1) Terminator(1)
         */
-        public byte[] Prepear_frame_part(int FrameLen, int CommandCode)
+        public byte[] Prepare_frame_part(int FrameLen, int CommandCode)
         {
             byte[] frame = new byte[FrameLen];
             frame[0] = Header_H11;
@@ -185,7 +185,7 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return null;
 
-            byte[] OutFrame = Prepear_frame_part(constant_command_frame_len + Data.Length, CommandLabel);
+            byte[] OutFrame = Prepare_frame_part(constant_command_frame_len + Data.Length, CommandLabel);
             Array.Copy(Data, 0, OutFrame, frame_data_offset, Data.Length);
             OutFrame[frame_data_offset + Data.Length] = calculate_checksum(OutFrame);
             OutFrame[frame_data_offset + Data.Length + 1] = Terminator_H11;

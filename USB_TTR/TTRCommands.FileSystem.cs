@@ -72,7 +72,7 @@ namespace USB_TTR
                     else
                         k = NoOfBytes - j;
 
-                    byte[] frame = Prepear_frame_part(k + constant_command_frame_len + 3 + 1, 10113);
+                    byte[] frame = Prepare_frame_part(k + constant_command_frame_len + 3 + 1, 10113);
                     frame[frame_data_offset + 0] = Convert.ToByte(userProgramAddress % 256);
                     frame[frame_data_offset + 1] = Convert.ToByte((userProgramAddress / 256) % 256);
                     frame[frame_data_offset + 2] = Convert.ToByte(userProgramAddress / (256 * 256));
@@ -218,7 +218,7 @@ namespace USB_TTR
                     else
                         k = NoOfBytes - j;
 
-                    byte[] frame = Prepear_frame_part(k + constant_command_frame_len + 3 + 1, 10113);
+                    byte[] frame = Prepare_frame_part(k + constant_command_frame_len + 3 + 1, 10113);
                     frame[frame_data_offset + 0] = Convert.ToByte(userProgramAddress % 256);
                     frame[frame_data_offset + 1] = Convert.ToByte((userProgramAddress / 256) % 256);
                     frame[frame_data_offset + 2] = Convert.ToByte(userProgramAddress / (256 * 256));
@@ -314,7 +314,7 @@ namespace USB_TTR
 
             int CommandLabel = 10114;
             int Message_field_len = constant_command_frame_len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             val = program_address;
@@ -451,7 +451,7 @@ namespace USB_TTR
             byte i;
             int CommandLabel = 60100;
             int Message_field_len = constant_command_frame_len + F_Len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
@@ -507,7 +507,7 @@ namespace USB_TTR
             int CommandLabel = 60101;
             int Message_field_len = constant_command_frame_len + 0;
             total_received_packet = 0;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
 
             frame[frame_data_offset + 0] = calculate_checksum(frame);
             frame[frame_data_offset + 1] = Terminator_H11;
@@ -571,7 +571,7 @@ namespace USB_TTR
             int CommandLabel = 60102;
             int Message_field_len = constant_command_frame_len + 7;
             total_received_packet = 0;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
 
             frame[frame_data_offset + 0] = Convert.ToByte(NOF);
             frame[frame_data_offset + 1] = Convert.ToByte(NOUC % 256);
@@ -620,7 +620,7 @@ namespace USB_TTR
             }
         }
 
-        public void ReadFilePeoperty(HidDevice device, ref int NOF, ref int NOPF, ref DataTable dtResult, ref int ErrNom)
+        public void ReadFileProperty(HidDevice device, ref int NOF, ref int NOPF, ref DataTable dtResult, ref int ErrNom)
         {
 
             dtResult.Columns.Add("No");
@@ -642,7 +642,7 @@ namespace USB_TTR
             int CommandLabel = 60103;
             int Message_field_len = constant_command_frame_len + 0;
             total_received_packet = 0;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
 
             frame[frame_checksum_offset] = calculate_checksum(frame);
             frame[frame_terminator_offset] = Terminator_H11;
@@ -765,7 +765,7 @@ namespace USB_TTR
             byte i, j;
             int CommandLabel = 60104;
             int Message_field_len = constant_command_frame_len + F_Len + F_Len;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             j = i; // load fileName into frame buffer
@@ -841,7 +841,7 @@ namespace USB_TTR
             byte i;
             int CommandLabel = 60105;
             int Message_field_len = constant_command_frame_len + F_Len + 1;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             frame[frame_data_offset + i] = Convert.ToByte(DeletePhysically);
@@ -911,7 +911,7 @@ namespace USB_TTR
             byte i;
             int CommandLabel = 60106;
             int Message_field_len = constant_command_frame_len + F_Len;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             frame[frame_data_offset + i] = calculate_checksum(frame);
@@ -979,7 +979,7 @@ namespace USB_TTR
             byte i;
             int CommandLabel = 60107;
             int Message_field_len = constant_command_frame_len + F_Len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
@@ -1058,7 +1058,7 @@ namespace USB_TTR
             byte i;
             int CommandLabel = 60107;
             int Message_field_len = constant_command_frame_len + F_Len + 3;
-            byte[] frame = Prepear_frame_part(Message_field_len, CommandLabel);
+            byte[] frame = Prepare_frame_part(Message_field_len, CommandLabel);
             Int32 val;
 
             for (i = 0; i < F_Len; i++) frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);

@@ -23,7 +23,7 @@ namespace USB_TTR
             int cid = 60107;
             // command code construction
             int num_of_bytes = constant_command_frame_len + F_Len + 3;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             for (i = 0; i < F_Len; i++)
                 Command_frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             int Num = FileContent.Length;
@@ -79,7 +79,7 @@ namespace USB_TTR
             int cid = 60108;
             // command code construction
             int num_of_bytes = constant_command_frame_len + F_Len;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             for (i = 0; i < F_Len; i++)
                 Command_frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             Command_frame[frame_data_offset + i] = calculate_checksum(Command_frame);
@@ -134,7 +134,7 @@ namespace USB_TTR
             int cid = 60108;
             // command code construction
             int num_of_bytes = constant_command_frame_len + F_Len;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             for (i = 0; i < F_Len; i++)
                 Command_frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             Command_frame[frame_data_offset + i] = calculate_checksum(Command_frame);
@@ -189,7 +189,7 @@ namespace USB_TTR
             int cid = 60108;
             // command code construction
             int num_of_bytes = constant_command_frame_len + F_Len;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             for (i = 0; i < F_Len; i++)
                 Command_frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             Command_frame[frame_data_offset + i] = calculate_checksum(Command_frame);
@@ -243,7 +243,7 @@ namespace USB_TTR
             int cid = 60112;
             // command code construction
             int len = constant_command_frame_len + 6;
-            byte[] Command_frame = Prepear_frame_part(len, cid);
+            byte[] Command_frame = Prepare_frame_part(len, cid);
             Command_frame[frame_data_offset] = Convert.ToByte(FileNo);
             int V = start_offset;
             Command_frame[frame_data_offset + 1] = Convert.ToByte(V % 256);
@@ -299,7 +299,7 @@ namespace USB_TTR
             int cid = 60112;
             // command code construction
             int len = constant_command_frame_len + 6;
-            byte[] Command_frame = Prepear_frame_part(len, cid);
+            byte[] Command_frame = Prepare_frame_part(len, cid);
             Command_frame[frame_data_offset] = Convert.ToByte(FileNo);
             int V = start_offset;
             Command_frame[frame_data_offset + 1] = Convert.ToByte(V % 256);
@@ -355,7 +355,7 @@ namespace USB_TTR
             int cid = 60112;
             // command code construction
             int len = constant_command_frame_len + 6;
-            byte[] Command_frame = Prepear_frame_part(len, cid);
+            byte[] Command_frame = Prepare_frame_part(len, cid);
             Command_frame[frame_data_offset] = Convert.ToByte(FileNo);
             int V = start_offset;
             Command_frame[frame_data_offset + 1] = Convert.ToByte(V % 256);
@@ -407,7 +407,7 @@ namespace USB_TTR
             int cid = 10120;
             // command code construction
             int len = constant_command_frame_len + 6;
-            byte[] Command_frame = Prepear_frame_part(len, cid);
+            byte[] Command_frame = Prepare_frame_part(len, cid);
             int V = System.Convert.ToInt16(PageNum);
             Command_frame[frame_data_offset] = Convert.ToByte(V % 256);
             Command_frame[frame_data_offset + 1] = Convert.ToByte(V / 256);
@@ -460,7 +460,7 @@ namespace USB_TTR
             // command code construction
             int len = constant_command_frame_len + 3;
             byte Param_low, Param_high;
-            byte[] command = Prepear_frame_part(len, cid);
+            byte[] command = Prepare_frame_part(len, cid);
             command[frame_data_offset] = Convert.ToByte(erase_type);
             if (erase_type == 2)
             {
@@ -511,7 +511,7 @@ namespace USB_TTR
 
             int cid = 60119;
             int len = constant_command_frame_len;
-            byte[] command = Prepear_frame_part(len, cid);
+            byte[] command = Prepare_frame_part(len, cid);
             command[frame_data_offset] = calculate_checksum(command);
             command[frame_data_offset + 1] = Terminator_H11;
             ReadTimeOut = 180000;
@@ -546,7 +546,7 @@ namespace USB_TTR
             int cid = 10121;
             // command code construction
             int num_of_bytes = constant_command_frame_len + 6 + RdNumOfBytes;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             int V = System.Convert.ToInt16(PageNum);
             Command_frame[frame_data_offset] = Convert.ToByte((V % 256));
             Command_frame[frame_data_offset + 1] = Convert.ToByte((V / 256));
@@ -596,7 +596,7 @@ namespace USB_TTR
             int cid = 60113;
             // command code construction
             int num_of_bytes = constant_command_frame_len + F_Len;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             for (i = 0; i < F_Len; i++)
                 Command_frame[frame_data_offset + i] = Convert.ToByte(FileName[i]);
             Command_frame[frame_data_offset + i] = calculate_checksum(Command_frame);
@@ -632,7 +632,7 @@ namespace USB_TTR
 
             int cid = 60114;
             int num_of_bytes = constant_command_frame_len;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             Command_frame[frame_checksum_offset] = calculate_checksum(Command_frame);
             Command_frame[frame_terminator_offset] = Terminator_H11;
 
@@ -667,7 +667,7 @@ namespace USB_TTR
 
             int cid = 60109;
             int num_of_bytes = constant_command_frame_len;
-            byte[] Command_frame = Prepear_frame_part(num_of_bytes, cid);
+            byte[] Command_frame = Prepare_frame_part(num_of_bytes, cid);
             Command_frame[frame_checksum_offset] = calculate_checksum(Command_frame);
             Command_frame[frame_terminator_offset] = Terminator_H11;
 

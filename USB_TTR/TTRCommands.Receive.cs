@@ -97,7 +97,7 @@ namespace USB_TTR
             continuity[0] = data[93];
             continuity[1] = data[94];
             continuity[2] = data[95];
-            body.coninuity = continuity;
+            body.continuity = continuity;
             body.mbb_set = data[96];
             body.taps = data[97];
             tapTest[0] = data[98];
@@ -214,7 +214,7 @@ namespace USB_TTR
 
             for (int i = 0; i < 3; i++)
             {
-                body.coninuity[i] = data[93 + i];
+                body.continuity[i] = data[93 + i];
             }
 
             body.mbb_set = data[96];

@@ -21,7 +21,7 @@ namespace USB_TTR
             int commandCode = 10100;
            
             int FrameLen = constant_command_frame_len;
-            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
+            byte[] commandFrame = Prepare_frame_part(FrameLen, commandCode);
             
             commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);
             commandFrame[frame_terminator_offset] = Terminator_H11;
@@ -66,7 +66,7 @@ namespace USB_TTR
 
             int commandCode = 10101;
             int FrameLen = constant_command_frame_len;
-            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
+            byte[] commandFrame = Prepare_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);
             commandFrame[frame_terminator_offset] = Terminator_H11;
@@ -128,7 +128,7 @@ namespace USB_TTR
             Thread.Sleep(300);
             if (ErrNom != Error_Response.ErrNone) return;
 
-            byte[] commandFrame = Prepear_frame_part(constant_command_frame_len + 4, 10102);
+            byte[] commandFrame = Prepare_frame_part(constant_command_frame_len + 4, 10102);
 
             commandFrame[frame_data_offset+0] = (byte)(fromNumber/256);
             commandFrame[frame_data_offset+1] = (byte)(fromNumber%256);
@@ -252,24 +252,24 @@ namespace USB_TTR
                                      Get_Decimalpoint(rp.angle[1], 2),
                                      Get_Decimalpoint(rp.angle[2], 2));
             detailDataTable.Rows.Add("Make Before Brake",
-                                          Get_MBB(rp.mbb_tested, rp.coninuity[0]),
-                                          Get_MBB(rp.mbb_tested, rp.coninuity[1]),
-                                          Get_MBB(rp.mbb_tested, rp.coninuity[2]));
+                                          Get_MBB(rp.mbb_tested, rp.continuity[0]),
+                                          Get_MBB(rp.mbb_tested, rp.continuity[1]),
+                                          Get_MBB(rp.mbb_tested, rp.continuity[2]));
             return detailDataTable;
         }
         public string Get_Decimalpoint(int value, int zeroCount)
         {
             double val = value; for (int i = 0; i < zeroCount; ++i) val *= 0.1; return Convert.ToString(val);
         }
-        public string Get_MBB(byte mbb_tested, byte coninuity)
+        public string Get_MBB(byte mbb_tested, byte continuity)
         {
 
-            if (coninuity == 0) //OFF
+            if (continuity == 0) //OFF
             {
                
                 return "OFF";
             }
-            else if (coninuity == 1)
+            else if (continuity == 1)
             {
                
                 return "OK";
@@ -579,7 +579,7 @@ namespace USB_TTR
                                           Get_Decimalpoint(rp.dev[0], 2),
                                           Get_Decimalpoint(rp.current[0], 3),
                                           Get_Decimalpoint(rp.angle[0], 2),
-                                          Get_MBB(rp.mbb_tested, rp.coninuity[0]));
+                                          Get_MBB(rp.mbb_tested, rp.continuity[0]));
                 detailDataTable.Rows.Add(null,
                            rp.connections[1],
                            Get_Decimalpoint(rp.hv_applied_v[1], 4),
@@ -589,7 +589,7 @@ namespace USB_TTR
                            Get_Decimalpoint(rp.dev[1], 2),
                            Get_Decimalpoint(rp.current[1], 3),
                            Get_Decimalpoint(rp.angle[1], 2),
-                           Get_MBB(rp.mbb_tested, rp.coninuity[1]));
+                           Get_MBB(rp.mbb_tested, rp.continuity[1]));
                 detailDataTable.Rows.Add(null,
                                           rp.connections[2],
                                           Get_Decimalpoint(rp.hv_applied_v[2], 4),
@@ -599,7 +599,7 @@ namespace USB_TTR
                                           Get_Decimalpoint(rp.dev[2], 2),
                                           Get_Decimalpoint(rp.current[2], 3),
                                           Get_Decimalpoint(rp.angle[2], 2),
-                                          Get_MBB(rp.mbb_tested, rp.coninuity[2]));
+                                          Get_MBB(rp.mbb_tested, rp.continuity[2]));
 
                 data_Table[idx] = detailDataTable;
                 ++idx;
@@ -657,7 +657,7 @@ namespace USB_TTR
                                               Get_Decimalpoint(rp.dev[0], 2),
                                               Get_Decimalpoint(rp.current[0], 3),
                                               Get_Decimalpoint(rp.angle[0], 2),
-                                              Get_MBB(rp.mbb_tested, rp.coninuity[0]));
+                                              Get_MBB(rp.mbb_tested, rp.continuity[0]));
                     detailDataTable.Rows.Add(null,
                                rp.connections[1],
                                Get_Decimalpoint(rp.hv_applied_v[1], 4),
@@ -667,7 +667,7 @@ namespace USB_TTR
                                Get_Decimalpoint(rp.dev[1], 2),
                                Get_Decimalpoint(rp.current[1], 3),
                                Get_Decimalpoint(rp.angle[1], 2),
-                               Get_MBB(rp.mbb_tested, rp.coninuity[1]));
+                               Get_MBB(rp.mbb_tested, rp.continuity[1]));
                     detailDataTable.Rows.Add(null,
                                               rp.connections[2],
                                               Get_Decimalpoint(rp.hv_applied_v[2], 4),
@@ -677,7 +677,7 @@ namespace USB_TTR
                                               Get_Decimalpoint(rp.dev[2], 2),
                                               Get_Decimalpoint(rp.current[2], 3),
                                               Get_Decimalpoint(rp.angle[2], 2),
-                                              Get_MBB(rp.mbb_tested, rp.coninuity[2]));
+                                              Get_MBB(rp.mbb_tested, rp.continuity[2]));
                     data_Table[tabIndxe] = detailDataTable;
                     tabIndxe++;                        
                 }
@@ -751,7 +751,7 @@ namespace USB_TTR
 
             int commandCode = 10102;           
             int FrameLen = constant_command_frame_len + 4; 
-            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
+            byte[] commandFrame = Prepare_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = Convert.ToByte(fromNumber/256);
             commandFrame[frame_data_offset+1] = Convert.ToByte(fromNumber%256);
@@ -796,7 +796,7 @@ namespace USB_TTR
 
             int commandCode =10103;
             int FrameLen = constant_command_frame_len + 7; 
-            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
+            byte[] commandFrame = Prepare_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = Convert.ToByte(year/256);  
             commandFrame[frame_data_offset+1] = Convert.ToByte(year%256);  
@@ -837,7 +837,7 @@ namespace USB_TTR
 
             int commandCode =10104;           
             int FrameLen = constant_command_frame_len + 4; 
-            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
+            byte[] commandFrame = Prepare_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = Convert.ToByte(fromNumber/256);
             commandFrame[frame_data_offset+1] = Convert.ToByte(fromNumber%256);
@@ -871,7 +871,7 @@ namespace USB_TTR
 
             int commandCode =10105;
             int FrameLen = constant_command_frame_len; 
-            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
+            byte[] commandFrame = Prepare_frame_part(FrameLen, commandCode);
                  
             commandFrame[frame_data_offset+0] = calculate_checksum(commandFrame);               
             commandFrame[frame_data_offset+ 1] = Terminator_H11;
@@ -901,7 +901,7 @@ namespace USB_TTR
             int commandCode = 10100;
            
             int FrameLen = constant_command_frame_len;
-            byte[] commandFrame = Prepear_frame_part(FrameLen, commandCode);
+            byte[] commandFrame = Prepare_frame_part(FrameLen, commandCode);
             
             commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);
             commandFrame[frame_terminator_offset] = Terminator_H11;
@@ -927,7 +927,7 @@ namespace USB_TTR
             
            int commandCode =11002;
            int FrameLen =constant_command_frame_len ; 
-           byte[] commandFrame = Prepear_frame_part(FrameLen,commandCode);
+           byte[] commandFrame = Prepare_frame_part(FrameLen,commandCode);
            commandFrame[frame_checksum_offset] = calculate_checksum(commandFrame);    
            commandFrame[frame_terminator_offset] = Terminator_H11; 
             

@@ -10,9 +10,9 @@ namespace USB_TTR
         public static  int cluster_data_len = 256;
         public class report_type_index
         {
-            public int month_StatInex;
-            public int day_StatInex = 1;
-            public int hour_StatInex = 2;
+            public int month_StatIndex;
+            public int day_StatIndex = 1;
+            public int hour_StatIndex = 2;
         }
 
         public class report_type
@@ -45,7 +45,7 @@ namespace USB_TTR
             public int calib { get; set; }
             public int calib2 { get; set; }
 
-            public byte[] coninuity = new byte[3];
+            public byte[] continuity = new byte[3];
             public byte[] nomi_tap = new byte[3];
             public Int16[] angle = new Int16[3];
             public int[] current = new int[3];

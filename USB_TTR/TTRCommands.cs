@@ -24,7 +24,7 @@ namespace USB_TTR
             byte DataLen = 1;
             int FrameLen = constant_command_frame_len + DataLen;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = Convert.ToByte(Contrast);
@@ -74,7 +74,7 @@ namespace USB_TTR
 
             int Frame_Len = constant_command_frame_len + 1;                                 //For the Output Frame
 
-            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandLabel);
+            byte[] OutFrame = Prepare_frame_part(Frame_Len, CommandLabel);
 
             OutFrame[frame_data_offset] = dflash_no;
             OutFrame[frame_data_offset + 1] = calculate_checksum(OutFrame);
@@ -130,7 +130,7 @@ namespace USB_TTR
 
             int Frame_Len = constant_command_frame_len;                            //For the Output Frame
 
-            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandLabel);
+            byte[] OutFrame = Prepare_frame_part(Frame_Len, CommandLabel);
 
             OutFrame[frame_checksum_offset] = calculate_checksum(OutFrame);
             OutFrame[frame_terminator_offset] = Terminator_H11;
@@ -272,7 +272,7 @@ namespace USB_TTR
             int FrameLen = constant_command_frame_len + 1;
             total_received_packet = 0;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = UpNum;
@@ -344,7 +344,7 @@ namespace USB_TTR
             int CommandLabel = 10130;
             int FrameLen = constant_command_frame_len + 1;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = Convert.ToByte(InputPara);
@@ -505,7 +505,7 @@ namespace USB_TTR
             int CommandLabel = 60118;
             int Frame_Len = constant_command_frame_len;                            //For the Output Frame
 
-            byte[] OutFrame = Prepear_frame_part(Frame_Len, CommandLabel);
+            byte[] OutFrame = Prepare_frame_part(Frame_Len, CommandLabel);
 
             OutFrame[frame_checksum_offset] = calculate_checksum(OutFrame);
             OutFrame[frame_terminator_offset] = Terminator_H11;
@@ -611,7 +611,7 @@ namespace USB_TTR
                 FrameLen = FrameLen + 9;
             }
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = Convert.ToByte(InputPara);
@@ -700,7 +700,7 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             byte offset = frame_data_offset;
@@ -813,7 +813,7 @@ namespace USB_TTR
             if (ErrNom != Error_Response.ErrNone)
                 return;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = UpNum;
@@ -868,7 +868,7 @@ namespace USB_TTR
             int FrameLen = constant_command_frame_len;
             total_received_packet = 0;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = calculate_checksum(Pass_OutFrame);
@@ -917,7 +917,7 @@ namespace USB_TTR
             int FrameLen = constant_command_frame_len + 1;
             total_received_packet = 0;
 
-            byte[] Pass_OutFrame = Prepear_frame_part(FrameLen, CommandLabel);
+            byte[] Pass_OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             //make frame
             Pass_OutFrame[frame_data_offset] = UpNum;
@@ -1012,7 +1012,7 @@ namespace USB_TTR
                         Current_Len = len - Remaining_Len;
                     }
 
-                    byte[] msg = Prepear_frame_part(len_frame + Current_Len, cmd_label);
+                    byte[] msg = Prepare_frame_part(len_frame + Current_Len, cmd_label);
 
                     //make frame
                     msg[frame_data_offset] = Convert.ToByte(ProgramAddressStart % 256);

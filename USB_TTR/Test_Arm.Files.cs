@@ -34,13 +34,13 @@ namespace USB_TTR
             string Date = "";
             string Time = "";
             Int64 Size = 0;
-            int AppliacationAddress = 0;
+            int ApplicationAddress = 0;
             char Application_Status = ' ';
             int Application_Validity = 0;
 
             TTRCommands ttrCommands = new TTRCommands();
 
-            ttrCommands.ReadUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), ref Name, ref Size, ref Date, ref Time, ref AppliacationAddress,
+            ttrCommands.ReadUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), ref Name, ref Size, ref Date, ref Time, ref ApplicationAddress,
              ref Application_Status, ref Application_Validity, ref err);
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -64,7 +64,7 @@ namespace USB_TTR
                 this.txtReadTimeH.Text = Time.Substring(0, 2);
                 this.txtReadTimeM.Text = Time.Substring(2, 2);
                 this.txtReadTimeS.Text = Time.Substring(4, 2);
-                this.txtStartAdd.Text = AppliacationAddress.ToString();
+                this.txtStartAdd.Text = ApplicationAddress.ToString();
                 this.txtStatus.Text = Convert.ToString(Application_Status);
                 this.txtXOR.Text = Application_Validity.ToString();
 
@@ -151,13 +151,13 @@ namespace USB_TTR
             string Date = txtReadDateY.Text + txtReadDateM.Text + txtReadDateD.Text;
             string Time = txtReadTimeH.Text + txtReadTimeM.Text + txtReadTimeS.Text;
             Int64 Size = Convert.ToInt64(txtReadSize.Text);
-            int AppliacationAddress = Convert.ToInt32(txtStartAdd.Text);
+            int ApplicationAddress = Convert.ToInt32(txtStartAdd.Text);
             char Application_Status = Convert.ToChar(txtStatus.Text);
             byte Application_Validity = 0;
 
             TTRCommands ttrCommands = new TTRCommands();
 
-            ttrCommands.WriteUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), Name, Size, Date, Time, AppliacationAddress,
+            ttrCommands.WriteUserProgramsSpecification(device, Convert.ToByte(txtNOAPPRead.Text), Name, Size, Date, Time, ApplicationAddress,
              Application_Status, Application_Validity, ref err);
             this.txtErrReadUserProgramSpecification.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
@@ -190,11 +190,11 @@ namespace USB_TTR
             Thread.Sleep(50);
             int err = 0;
             int NumberOfFile = 0;
-            int NuberOfUserProgram = 0;
+            int NumberOfUserProgram = 0;
             string Reserved = "";
             TTRCommands ttrCommands = new TTRCommands();
 
-            ttrCommands.ReadHardProperty(device, ref NumberOfFile, ref NuberOfUserProgram, ref Reserved, ref err);
+            ttrCommands.ReadHardProperty(device, ref NumberOfFile, ref NumberOfUserProgram, ref Reserved, ref err);
             this.txtErrReadHardProperty.Text = err.ToString();
             if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -208,7 +208,7 @@ namespace USB_TTR
                 return;
             }
             this.txtNOF.Text = NumberOfFile.ToString();
-            this.txtNOUC.Text = NuberOfUserProgram.ToString();
+            this.txtNOUC.Text = NumberOfUserProgram.ToString();
             this.txtReserved.Text = Reserved;
 
         }
@@ -224,7 +224,7 @@ namespace USB_TTR
             TTRCommands ttrCommands = new TTRCommands();
             try
             {
-                ttrCommands.ReadFilePeoperty(device, ref NumberFiles, ref NumberUserPrograms, ref dt, ref err);
+                ttrCommands.ReadFileProperty(device, ref NumberFiles, ref NumberUserPrograms, ref dt, ref err);
                 this.txtReadErrFileProperty.Text = err.ToString();
                 if (err == TTRCommands.Error_Response.ERROR_DeviceSelected)
                 {

@@ -56,7 +56,7 @@ namespace USB_TTR
             TTRCommands ttrCommands = new TTRCommands();
             try
             {
-                ttrCommands.ReadFilePeoperty(device, ref NOF, ref NOUC, ref dtbl, ref Err);
+                ttrCommands.ReadFileProperty(device, ref NOF, ref NOUC, ref dtbl, ref Err);
                 txtReadErrFileProperty.Text = Err.ToString();
 
                 if (Err == TTRCommands.Error_Response.ERROR_DeviceSelected)

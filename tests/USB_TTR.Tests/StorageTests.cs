@@ -29,7 +29,7 @@ namespace USB_TTR.Tests
         {
             int nof = 0, nopf = 0, err = -1;
             DataTable table = new DataTable();
-            ttr.ReadFilePeoperty(arm, ref nof, ref nopf, ref table, ref err);
+            ttr.ReadFileProperty(arm, ref nof, ref nopf, ref table, ref err);
             Assert.Equal(0, err);
             return table;
         }
