@@ -152,15 +152,15 @@ namespace TTR_Report
                     {
                         //format cell title
                         int T_startrow = 1;
-                        int T_strartcol = 1;
+                        int T_startcol = 1;
                         int T_lastrow = samp_title - 1;
                         int T_lastcol = 7;
-                        Microsoft.Office.Interop.Excel.Range T_firstcell = workSheet.Cells[T_startrow, T_strartcol];
+                        Microsoft.Office.Interop.Excel.Range T_firstcell = workSheet.Cells[T_startrow, T_startcol];
                         Microsoft.Office.Interop.Excel.Range T_lastcell = workSheet.Cells[T_lastrow, T_lastcol];
                         Microsoft.Office.Interop.Excel.Range T_cellrange = workSheet.get_Range(T_firstcell, T_lastcell);
                         Microsoft.Office.Interop.Excel.Range T_Downrange = T_cellrange.Rows;
 
-                        Microsoft.Office.Interop.Excel.Range T_rightcell = workSheet.Cells[8, T_strartcol];
+                        Microsoft.Office.Interop.Excel.Range T_rightcell = workSheet.Cells[8, T_startcol];
                         Microsoft.Office.Interop.Excel.Range T_rightcell2 = workSheet.Cells[8, 10];
                         Microsoft.Office.Interop.Excel.Range T_rightrange = workSheet.get_Range(T_rightcell, T_rightcell2);
                         T_rightrange.Rows.Borders[Microsoft.Office.Interop.Excel.XlBordersIndex.xlInsideVertical].Color = Color.White;

@@ -330,7 +330,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -435,7 +435,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -551,7 +551,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -648,7 +648,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -745,7 +745,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -844,7 +844,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -946,7 +946,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -1042,7 +1042,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -1133,7 +1133,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {
@@ -1223,7 +1223,7 @@ namespace USB_TTR
                     }
                     catch (TimeoutException ex)
                     {
-                        Err = Error_Response.ERROR__Receive_TIMEOUT; return err;
+                        Err = Error_Response.ERROR_Receive_TIMEOUT; return err;
                     }
                     catch
                     {

@@ -122,10 +122,10 @@ namespace USB_TTR
             public static int ErrHeader1_Format = 21;
             public static int ERROR_PARAMETER = 100;
             public static int ERROR_Send_TIMEOUT = 97;
-            public static int ERROR__Receive_TIMEOUT = 98;
+            public static int ERROR_Receive_TIMEOUT = 98;
             public static int ERROR_DeviceSelected = 200;
-            public static int ERROR_streem_Null = 201;
-            public static int  ERROR_streem_CanWrite = 202;
+            public static int ERROR_stream_Null = 201;
+            public static int  ERROR_stream_CanWrite = 202;
             public static int Err_Stream_Write = 203;
             public static int Err_Stream_Read = 204;
             public static int Err_OpenDevice = 205;

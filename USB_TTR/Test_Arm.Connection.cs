@@ -290,7 +290,7 @@ namespace USB_TTR
                         filePath = open.FileName.ToString();
                         filename = Path.GetFileNameWithoutExtension(open.FileName.ToString());
                         fileByteArray = System.IO.File.ReadAllBytes(filePath);
-                        int lenth = fileByteArray.Length;
+                        int length = fileByteArray.Length;
                     }
                 }
                 catch (Exception ex)
@@ -414,7 +414,7 @@ namespace USB_TTR
             else
                 MessageBox.Show("خطا در ارتباط با دستگاه " + Environment.NewLine + "Error code :" + err, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
         }
-        private void ConnetT0H11()
+        private void ConnectToH11()
         {
             int err = 0;
             TTRCommands ttrCommands = new TTRCommands();

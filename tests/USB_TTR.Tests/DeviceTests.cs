@@ -238,7 +238,7 @@ namespace USB_TTR.Tests
             Assert.Equal(TTRCommands.Error_Response.ErrCommandCodelow_Format, ReadContrast(r => { r[5]++; return r; }));
             Assert.Equal(TTRCommands.Error_Response.ErrCommandCodeHigh_Format, ReadContrast(r => { r[6]++; return r; }));
             Assert.Equal(TTRCommands.Error_Response.ErrXORRespond_Format, ReadContrast(r => { r[8] ^= 1; return r; }));
-            Assert.Equal(TTRCommands.Error_Response.ERROR__Receive_TIMEOUT, ReadContrast(null));
+            Assert.Equal(TTRCommands.Error_Response.ERROR_Receive_TIMEOUT, ReadContrast(null));
         }
 
         [Fact]
