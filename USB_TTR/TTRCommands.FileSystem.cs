@@ -307,7 +307,6 @@ namespace USB_TTR
         public void ExecuteUserProgram(HidDevice device, int program_address, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
                 return;
@@ -364,7 +363,6 @@ namespace USB_TTR
         public void ConnectToH11(HidDevice device, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -427,7 +425,6 @@ namespace USB_TTR
         public void Create_File(HidDevice device, string FileName, int FileMaxSize, ref int ErrNom)
         {
             ErrNom = 0;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -500,7 +497,6 @@ namespace USB_TTR
         public void ReadHardProperty(HidDevice device, ref int NOF, ref int NOUC, ref string Reserve, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -564,7 +560,6 @@ namespace USB_TTR
         public void WriteHardProperty(HidDevice device, int NOF, int NOUC, ref int ErrNom)
         {
             ErrNom = Error_Response.ErrNone;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -635,7 +630,6 @@ namespace USB_TTR
 
 
             ErrNom = Error_Response.ErrNone;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -724,7 +718,6 @@ namespace USB_TTR
         public void Rename_File(HidDevice device, string FileName, string New_FileName, ref int ErrNom)
         {
             ErrNom = 0;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -811,7 +804,6 @@ namespace USB_TTR
         public void Delete_File(HidDevice device, string FileName, bool DeletePhysically, Int32 FileSize, ref int ErrNom)
         {
             ErrNom = 0;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -887,7 +879,6 @@ namespace USB_TTR
         public void Empty_File(HidDevice device, string FileName, ref int ErrNom)
         {
             ErrNom = 0;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -955,7 +946,6 @@ namespace USB_TTR
         public void WriteFileBulk(HidDevice device, string FileName, byte[] FileContent, ref int ErrNom)
         {
             ErrNom = 0;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 
@@ -1034,7 +1024,6 @@ namespace USB_TTR
         public void WriteFileBulk(HidDevice device, string FileName, byte[] FileContent, ref int ErrNom, ref long from, ref long total)
         {
             ErrNom = 0;
-            byte[] all = new byte[1];
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone) return;
 

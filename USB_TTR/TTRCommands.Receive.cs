@@ -921,7 +921,6 @@ namespace USB_TTR
 
             long BufferSize = packets * packet_Size;
 
-            double k_bytes = fSize / 1024;
             bool flag = true;
             byte[] err = new byte[1];
             Err = Error_Response.ErrNone;
@@ -972,11 +971,6 @@ namespace USB_TTR
                         {
                             Array.Copy(report, 1, buffer, temp, packet_Size);
                             temp += packet_Size;
-                        }
-
-                        if (temp <= fSize)
-                        {
-                            k_bytes = temp / 1024;
                         }
 
                         if (received == to_received_packets)

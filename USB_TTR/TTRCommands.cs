@@ -14,7 +14,6 @@ namespace USB_TTR
         {
 
             ErrNom = Error_Response.ErrNone;
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
@@ -166,7 +165,6 @@ namespace USB_TTR
         */
         public bool write_usb(byte[] bytes)
         {
-            int ReportOutLen = bytes.Length;
             try
             {
                 int bytes_left = bytes.Length;
@@ -205,7 +203,6 @@ namespace USB_TTR
 
         public bool write_usb_TTR(byte[] bytes)
         {
-            int ReportOutLen = bytes.Length;
             try
             {
                 int bytes_left = bytes.Length;
@@ -262,7 +259,6 @@ namespace USB_TTR
         {
             ErrNom = Error_Response.ErrNone;
 
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
@@ -335,7 +331,6 @@ namespace USB_TTR
         {
             ErrNom = Error_Response.ErrNone;
 
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
@@ -549,7 +544,6 @@ namespace USB_TTR
         {
             ErrNom = Error_Response.ErrNone;
 
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
@@ -694,7 +688,6 @@ namespace USB_TTR
             CheckSum = 0;
             ErrNom = Error_Response.ErrNone;
 
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
@@ -807,7 +800,6 @@ namespace USB_TTR
             int FrameLen = constant_command_frame_len + DataLen;
             ErrNom = Error_Response.ErrNone;
 
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
@@ -858,7 +850,6 @@ namespace USB_TTR
         {
             ErrNom = Error_Response.ErrNone;
 
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
@@ -907,7 +898,6 @@ namespace USB_TTR
         {
             ErrNom = Error_Response.ErrNone;
 
-            byte[] send_buf = new byte[1];
 
             Check_Device_Connection(device, ref ErrNom);
             if (ErrNom != Error_Response.ErrNone)
