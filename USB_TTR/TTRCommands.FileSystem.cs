@@ -57,7 +57,7 @@ namespace USB_TTR
 
                 UInt32 userProgramAddress = (uint)start_address;
                 UInt32 lastErableAddress = userProgramAddress;
-                erased = (byte)1;
+                erased = 1;
                 progbar.Maximum = MaximumSR;
 
                 var totalValue = NoOfBytes / 1024;
@@ -130,10 +130,10 @@ namespace USB_TTR
                     if ((userProgramAddress - lastErableAddress) >= minErasedZone)
                     {
                         lastErableAddress = userProgramAddress;
-                        erased = (byte)1;
+                        erased = 1;
                     }
                     else
-                        erased = (byte)0;
+                        erased = 0;
                     frame = null;
                 }
 
@@ -203,7 +203,7 @@ namespace USB_TTR
 
                 UInt32 userProgramAddress = (uint)start_address;
                 UInt32 lastErableAddress = userProgramAddress;
-                erased = (byte)1;
+                erased = 1;
                 progbar.Maximum = MaximumSR;
 
                 var totalValue = NoOfBytes / 1024;
@@ -276,10 +276,10 @@ namespace USB_TTR
                     if ((userProgramAddress - lastErableAddress) >= minErasedZone)
                     {
                         lastErableAddress = userProgramAddress;
-                        erased = (byte)1;
+                        erased = 1;
                     }
                     else
-                        erased = (byte)0;
+                        erased = 0;
                     frame = null;
                 }
 
