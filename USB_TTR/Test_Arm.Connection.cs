@@ -107,8 +107,6 @@ namespace USB_TTR
                 sysdate2 = DateTime.Now;
                 string windowstotaldatetime = null;
                 windowstotaldatetime = sysdate2.ToString("yyyyMMddHHmmss");
-                string windowsdate = windowstotaldatetime.Substring(0, 8);
-                string windowstime = windowstotaldatetime.Substring(8, 6);
 
                 txtY.Text = (windowstotaldatetime.Substring(0, 4));
                 txtMo.Text = (windowstotaldatetime.Substring(4, 2));
@@ -126,8 +124,6 @@ namespace USB_TTR
                 sysdate2 = DateTime.Now;
                 string windowstotaldatetime = null;
                 windowstotaldatetime = sysdate2.ToString("yyyyMMddHHmmss");
-                string windowsdate = windowstotaldatetime.Substring(0, 8);
-                string windowstime = windowstotaldatetime.Substring(8, 6);
                 txtH.Text = (windowstotaldatetime.Substring(8, 2));
                 txtM.Text = (windowstotaldatetime.Substring(10, 2));
                 txtS.Text = (windowstotaldatetime.Substring(12, 2));
@@ -137,8 +133,6 @@ namespace USB_TTR
                 sysdate2 = DateTime.Now;
                 string windowstotaldatetime = null;
                 windowstotaldatetime = sysdate2.ToString("yyyyMMddHHmmss");
-                string windowsdate = windowstotaldatetime.Substring(0, 8);
-                string windowstime = windowstotaldatetime.Substring(8, 6);
                 txtY.Text = (windowstotaldatetime.Substring(0, 4));
                 txtMo.Text = (windowstotaldatetime.Substring(4, 2));
                 txtD.Text = (windowstotaldatetime.Substring(6, 2));
@@ -262,8 +256,8 @@ namespace USB_TTR
                 MessageBox.Show("شماره برنامه تعیین نشده است !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
-            char[] charsToTrim = { '1', '2', '3' };
-            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(charsToTrim) == -1)
+            char[] validDigits = { '1', '2', '3' };
+            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(validDigits) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
@@ -290,7 +284,6 @@ namespace USB_TTR
                         filePath = open.FileName.ToString();
                         filename = Path.GetFileNameWithoutExtension(open.FileName.ToString());
                         fileByteArray = System.IO.File.ReadAllBytes(filePath);
-                        int length = fileByteArray.Length;
                     }
                 }
                 catch (Exception ex)

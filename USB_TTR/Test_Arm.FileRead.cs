@@ -380,9 +380,9 @@ namespace USB_TTR
                 return;
             }
 
-            char[] MyChar = new char[] { '1', '2', '3' };
+            char[] validDigits = new char[] { '1', '2', '3' };
 
-            if ((txtSetUP_Num.Text.Length != 1 || txtSetUP_Num.Text.IndexOfAny(MyChar) == -1))
+            if ((txtSetUP_Num.Text.Length != 1 || txtSetUP_Num.Text.IndexOfAny(validDigits) == -1))
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;

@@ -20,8 +20,8 @@ namespace USB_TTR
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return;
             }
-            char[] s = new char[] { '1', '2', '3' };
-            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(s) == -1)
+            char[] validDigits = new char[] { '1', '2', '3' };
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(validDigits) == -1)
             {
                 System.Windows.Forms.MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -102,8 +102,8 @@ namespace USB_TTR
             SetStatus(txtErrUserProgram, "");
             Thread.Sleep(100);
             int err = 0;
-            char[] s = new char[] { '1', '2', '3' };
-            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(s) == -1)
+            char[] validDigits = new char[] { '1', '2', '3' };
+            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(validDigits) == -1)
             {
                 System.Windows.Forms.MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
@@ -139,8 +139,8 @@ namespace USB_TTR
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return;
             }
-            char[] s = new char[] { '1', '2', '3' };
-            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(s) == -1)
+            char[] validDigits = new char[] { '1', '2', '3' };
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(validDigits) == -1)
             {
                 System.Windows.Forms.MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);

@@ -528,8 +528,8 @@ namespace USB_TTR
                 MessageBox.Show("شماره برنامه تعیین نشده است !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
             }
-            char[] myChr = { '1', '2', '3' };
-            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(myChr) == -1)
+            char[] validDigits = { '1', '2', '3' };
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(validDigits) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
@@ -640,8 +640,8 @@ namespace USB_TTR
             Thread.Sleep(100);
 
             int rx_ERRORCODE = 0;
-            char[] myChr = { '1', '2', '3' };
-            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(myChr) == -1)
+            char[] validDigits = { '1', '2', '3' };
+            if (txt_UpNom.Text.Length != 1 || txt_UpNom.Text.IndexOfAny(validDigits) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
@@ -681,8 +681,8 @@ namespace USB_TTR
                 return;
             }
 
-            char[] myChr = { '1', '2', '3' };
-            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(myChr) == -1)
+            char[] validDigits = { '1', '2', '3' };
+            if (txtNOAPPRead.Text.Length != 1 || txtNOAPPRead.Text.IndexOfAny(validDigits) == -1)
             {
                 MessageBox.Show("شماره برنامه تعیین شده معتبر نمی باشد !", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 return;
