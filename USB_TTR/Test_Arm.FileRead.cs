@@ -128,8 +128,6 @@ namespace USB_TTR
 
             TTRCommands ttrCommands = new TTRCommands();
 
-            Stopwatch sw = Stopwatch.StartNew();
-
             if (chkUpdateLbl.Checked == true)
             {
                 ttrCommands.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response, ref lblFrom, ref lblTotal, ref progressBar1);
@@ -138,8 +136,6 @@ namespace USB_TTR
             {
                 ttrCommands.ReadFileBulk(device, strSelectedField, reqOffs, ref BytesReadHole, ref response);
             }
-
-            sw.Stop();
 
             if (response == TTRCommands.Error_Response.ERROR_DeviceSelected)
             {
@@ -155,8 +151,6 @@ namespace USB_TTR
             if (response == TTRCommands.Error_Response.ErrNone)
             {
                 StrTmpResult = Encoding.ASCII.GetString(BytesReadHole);
-                double t = sw.Elapsed.TotalSeconds;
-                string etime = string.Format("{0:0.##}", t);
             }
             else if (response == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
             {
