@@ -545,9 +545,8 @@ namespace USB_TTR
                 tmpStreamWriter.Close();
 
                 MessageBox.Show("Read Data Successfully\r\n" + "فایلی با نام\r\n" + selectFileName + "\r\nدر مسیر\r\n" + pathAppData + "\r\nایجاد شد");
-                string argpath = strFilePathBaseOnReqOffset;
-                string argargs = "/select, \"" + argpath + "\"";
-                Process.Start("explorer.exe", argargs);
+                string explorerArgs = "/select, \"" + strFilePathBaseOnReqOffset + "\"";
+                Process.Start("explorer.exe", explorerArgs);
 
             }
             else

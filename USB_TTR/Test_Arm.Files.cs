@@ -615,8 +615,7 @@ namespace USB_TTR
                 System.Windows.Forms.MessageBox.Show("Read Data Successfully" + Microsoft.VisualBasic.Constants.vbCrLf + "فایلی با نام" + Microsoft.VisualBasic.Constants.vbCrLf +
                     name.Trim().ToString() + Microsoft.VisualBasic.Constants.vbCrLf + "در مسیر" + Microsoft.VisualBasic.Constants.vbCrLf + CreatPath + Microsoft.VisualBasic.Constants.vbCrLf + "ایجاد شد");
 
-                string argument = path;
-                string command = "/select, \"" + argument + "\"";
+                string command = "/select, \"" + path + "\"";
                 Process.Start("explorer.exe", command);
                 return;
 
@@ -636,8 +635,7 @@ namespace USB_TTR
                     }
                     System.Windows.Forms.MessageBox.Show("Read Data Successfully" + Microsoft.VisualBasic.Constants.vbCrLf + "فایلی با نام" + Microsoft.VisualBasic.Constants.vbCrLf +
                          name.Trim().ToString() + Microsoft.VisualBasic.Constants.vbCrLf + "در مسیر" + Microsoft.VisualBasic.Constants.vbCrLf + CreatPath + Microsoft.VisualBasic.Constants.vbCrLf + "ایجاد شد");
-                    string argument = path;
-                    string command = "/select, \"" + argument + "\"";
+                    string command = "/select, \"" + path + "\"";
                     Process.Start("explorer.exe", command);
                 }
             }

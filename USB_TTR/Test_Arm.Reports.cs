@@ -635,7 +635,7 @@ namespace USB_TTR
 
             });
 
-            Thread Task = new Thread(delegate ()
+            Thread readThread = new Thread(delegate ()
             {
                 isProcessRunning = false;
                 Stopwatch stopwatch = Stopwatch.StartNew();
@@ -676,8 +676,7 @@ namespace USB_TTR
                             MessageBox.Show("Read Data Successfully\r\n" + "فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "ایجاد شد");
                         });
 
-                        string argument11 = path;
-                        string explorerArgs = "/select, \"" + argument11 + "\"";
+                        string explorerArgs = "/select, \"" + path + "\"";
                         Process.Start("explorer.exe", explorerArgs);
                     }
                     else
@@ -689,9 +688,8 @@ namespace USB_TTR
                             myFile.Write(sText);
                             myFile.Close();
                             MessageBox.Show("Read Data Successfully\r\n" + "فایلی با نام" + "\r\n" + strSelectedField.Trim().ToString() + "\r\n" + "در مسیر" + "\r\n" + AppRFile + "\r\n" + "ایجاد شد");
-                            string argument2 = path;
-                            string x2 = "/select, \"" + argument2 + "\"";
-                            Process.Start("explorer.exe", x2);
+                            string explorerArgs = "/select, \"" + path + "\"";
+                            Process.Start("explorer.exe", explorerArgs);
                         }
 
                     }
@@ -702,7 +700,7 @@ namespace USB_TTR
                 }
             });
             counter.Start(); 
-            Task.Start();
+            readThread.Start();
         }
 
         private void SetText(TextBox textBox, string text)

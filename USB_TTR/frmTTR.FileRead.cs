@@ -357,8 +357,7 @@ namespace USB_TTR
 						streamWriter.Write(pageContent);
 						streamWriter.Close();
 						MessageBox.Show(string.Concat("Read Data Successfully\r\nفایلی با نام\r\n", fileName, "\r\nدر مسیر\r\n", folderPath, "\r\nایجاد شد"));
-						string selectedPath = filePath;
-						string explorerArgs = "/select, \"" + selectedPath + "\"";
+						string explorerArgs = "/select, \"" + filePath + "\"";
 						System.Diagnostics.Process.Start("explorer.exe", explorerArgs);
 					}
 					
