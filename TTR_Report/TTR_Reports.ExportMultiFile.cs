@@ -129,19 +129,19 @@ namespace TTR_Report
 
 
                 // rows
-                int rs2 = 0;
+                int tableIndex = 0;
                 foreach (System.Data.DataTable t in mdt)
                 {
                     for (var i = 0; i < t.Rows.Count; i++)
                     {
                         for (var j = 0; j < t.Columns.Count; j++)
                         {
-                            workSheet.Cells[(i + (rs2 * 3) + (samp_title + 1)), (j + 1)] = t.Rows[i][j];
+                            workSheet.Cells[(i + (tableIndex * 3) + (samp_title + 1)), (j + 1)] = t.Rows[i][j];
                         }
                     }
-                    workSheet.Range[workSheet.Cells[((rs2 * 3) + samp_title + 1), 1], workSheet.Cells[((rs2 * 3) + samp_title + 3), 1]].Merge();
+                    workSheet.Range[workSheet.Cells[((tableIndex * 3) + samp_title + 1), 1], workSheet.Cells[((tableIndex * 3) + samp_title + 3), 1]].Merge();
 
-                    rs2 +=1;
+                    tableIndex +=1;
                 }
 
 
@@ -168,7 +168,7 @@ namespace TTR_Report
                         //samp cell style
                         int Samp_startrow = samp_title;
                         int Samp_startcol = 1;
-                        int Samp_lastrow = (rs2 * 3) + samp_title;
+                        int Samp_lastrow = (tableIndex * 3) + samp_title;
                         int Samp_lastcol = 10;
                         Microsoft.Office.Interop.Excel.Range Samp_firstcell = workSheet.Cells[Samp_startrow, Samp_startcol];
                         Microsoft.Office.Interop.Excel.Range Samp_lastcell = workSheet.Cells[Samp_lastrow, Samp_lastcol];

@@ -115,7 +115,7 @@ namespace TTR_Report
                 workSheet.Cells[3, 9] = "Time:";
                 workSheet.Cells[3, 10] = String.Concat(rep[Repindex].hour.ToString().PadLeft(2, '0'), ":", rep[Repindex].minute.ToString().PadLeft(2, '0'), ":", rep[Repindex].second.ToString().PadLeft(2, '0'));
 
-                int rc = 0;
+                int tableIndex = 0;
                 for (int i = 0; i < mdt[0].Columns.Count; i++)
                 {
                     workSheet.Cells[headerRow, i + 1] = mdt[0].Columns[i].ColumnName;
@@ -131,11 +131,11 @@ namespace TTR_Report
                     {
                         for (int j = 0; j < mdt1.Columns.Count; j++)
                         {
-                            workSheet.Cells[i + rc * 3 + headerRow + 1, j + 1] = mdt1.Rows[i][j];
+                            workSheet.Cells[i + tableIndex * 3 + headerRow + 1, j + 1] = mdt1.Rows[i][j];
                         }
                     }
-                    workSheet.Range[workSheet.Cells[rc * 3 + headerRow + 1, 1], workSheet.Cells[rc * 3 + headerRow + 3, 1]].Merge();
-                    rc++;
+                    workSheet.Range[workSheet.Cells[tableIndex * 3 + headerRow + 1, 1], workSheet.Cells[tableIndex * 3 + headerRow + 3, 1]].Merge();
+                    tableIndex++;
                 }
 
                 #region Excel File Save
@@ -153,7 +153,7 @@ namespace TTR_Report
                         // paint TTR Table rows
                         int x6 = headerRow;
                         int y6 = 1;
-                        int x7 = rc * 3 + headerRow;
+                        int x7 = tableIndex * 3 + headerRow;
                         int y7 = 10;
                         var rangeVertical6 = workSheet.Cells[x6, y6];
                         var rangeVertical7 = workSheet.Cells[x7, y7];
@@ -194,7 +194,7 @@ namespace TTR_Report
                         // left borders of the table columns
                         int x3 = 1;
                         int y3 = 11;
-                        int x4 = rc * 3 + headerRow;
+                        int x4 = tableIndex * 3 + headerRow;
 
                         var rangeVertical8 = workSheet.Cells[x6 + 1, x3];
                         var rangeVertical9 = workSheet.Cells[x4, y3];
@@ -267,11 +267,11 @@ namespace TTR_Report
 
                         workSheet.Range[workSheet.Cells[9, 1], workSheet.Cells[9, 10]].Borders.Weight = 2;
 
-                        workSheet.Range[workSheet.Cells[headerRow, 1], workSheet.Cells[rc * 3 + headerRow, 10]].Columns[11].Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
+                        workSheet.Range[workSheet.Cells[headerRow, 1], workSheet.Cells[tableIndex * 3 + headerRow, 10]].Columns[11].Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
 
-                        workSheet.Range[workSheet.Cells[headerRow, 1], workSheet.Cells[rc * 3 + headerRow, 10]].Columns[1].Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
+                        workSheet.Range[workSheet.Cells[headerRow, 1], workSheet.Cells[tableIndex * 3 + headerRow, 10]].Columns[1].Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
 
-                        workSheet.Range[workSheet.Cells[headerRow, 1], workSheet.Cells[rc * 3 + headerRow, 10]].Columns[2].Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
+                        workSheet.Range[workSheet.Cells[headerRow, 1], workSheet.Cells[tableIndex * 3 + headerRow, 10]].Columns[2].Borders[XlBordersIndex.xlEdgeLeft].Weight = 2;
 
                         // number formats of the result columns
                         range3[3].NumberFormat = "###0.0000";

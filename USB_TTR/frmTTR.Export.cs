@@ -111,18 +111,18 @@ namespace USB_TTR
                 workSheet.Cells[Index, 4] = null;
 
                 // rows
-                int IndexI = 0;
+                int tableIndex = 0;
                 foreach (DataTable dt in mdt)
                 {
                     for (int i = 0; i < dt.Rows.Count; i++)
                     {
                         for (int j = 0; j < dt.Columns.Count; j++)
                         {
-                            workSheet.Cells[i + IndexI * 3 + Index + 1, j + 1] = dt.Rows[i][j];
+                            workSheet.Cells[i + tableIndex * 3 + Index + 1, j + 1] = dt.Rows[i][j];
                         }
                     }
-                    workSheet.Range[workSheet.Cells[IndexI * 3 + Index + 1, 1], workSheet.Cells[IndexI * 3 + Index + 3, 1]].Merge();
-                    IndexI++;
+                    workSheet.Range[workSheet.Cells[tableIndex * 3 + Index + 1, 1], workSheet.Cells[tableIndex * 3 + Index + 3, 1]].Merge();
+                    tableIndex++;
                 }
 
                 // check file path
@@ -140,7 +140,7 @@ namespace USB_TTR
 
                         int Start1_ = Index;
                         int Start2_ = 1;
-                        int End1_ = IndexI * 3 + Index;
+                        int End1_ = tableIndex * 3 + Index;
                         int End2_ = 10;
                         Microsoft.Office.Interop.Excel.Range rng1 =
                             workSheet.Range[workSheet.Cells[Start1_, Start2_], workSheet.Cells[End1_, End2_]];
