@@ -71,9 +71,9 @@ namespace USB_TTR
             int CommandLabel = 60117;                                                //For the Input Frame
             byte datalen_exp = 3;
 
-            int Frame_Len = constant_command_frame_len + 1;                                 //For the Output Frame
+            int FrameLen = constant_command_frame_len + 1;                                 //For the Output Frame
 
-            byte[] OutFrame = Prepare_frame_part(Frame_Len, CommandLabel);
+            byte[] OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             OutFrame[frame_data_offset] = dflash_no;
             OutFrame[frame_data_offset + 1] = calculate_checksum(OutFrame);
@@ -127,9 +127,9 @@ namespace USB_TTR
 
             int CommandLabel = 10102;                                                //For the Input Frame
 
-            int Frame_Len = constant_command_frame_len;                            //For the Output Frame
+            int FrameLen = constant_command_frame_len;                            //For the Output Frame
 
-            byte[] OutFrame = Prepare_frame_part(Frame_Len, CommandLabel);
+            byte[] OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             OutFrame[frame_checksum_offset] = calculate_checksum(OutFrame);
             OutFrame[frame_terminator_offset] = Terminator_H11;
@@ -498,9 +498,9 @@ namespace USB_TTR
                 return;
 
             int CommandLabel = 60118;
-            int Frame_Len = constant_command_frame_len;                            //For the Output Frame
+            int FrameLen = constant_command_frame_len;                            //For the Output Frame
 
-            byte[] OutFrame = Prepare_frame_part(Frame_Len, CommandLabel);
+            byte[] OutFrame = Prepare_frame_part(FrameLen, CommandLabel);
 
             OutFrame[frame_checksum_offset] = calculate_checksum(OutFrame);
             OutFrame[frame_terminator_offset] = Terminator_H11;
