@@ -202,7 +202,7 @@ namespace TTR_Report
             string instring = "";
             SetStatus(txtErrReportDel, "");
             Thread.Sleep(50);
-            if (string.IsNullOrEmpty(txtRepFromDel.Text.Trim()) || string.IsNullOrEmpty(txtRepToDel.Text.Trim()))
+            if (!int.TryParse(txtRepFromDel.Text, out _) || !int.TryParse(txtRepToDel.Text, out _))
             {
                 MessageBox.Show("لطفا وروردی های خود را کنترل نمایید", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 Timer3.Enabled = true;
@@ -273,7 +273,7 @@ namespace TTR_Report
                 Timer3.Enabled = true;
                 return;
             }
-            if (string.IsNullOrEmpty(txtRepFromDel.Text.Trim()) || string.IsNullOrEmpty(txtRepToDel.Text.Trim()))
+            if (!int.TryParse(txtRepFromDel.Text, out _) || !int.TryParse(txtRepToDel.Text, out _))
             {
                 MessageBox.Show("Please check your entries" + Environment.NewLine, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 Timer3.Enabled = true;
@@ -357,6 +357,11 @@ namespace TTR_Report
                 Timer3.Enabled = true;
                 MessageBox.Show("No device selected" + Environment.NewLine + "Error code :" + errorstatus.ToString(), "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
             }
+            else if (errorstatus != TTRCommands.Error_Response.ErrNone)
+            {
+                Timer3.Enabled = true;
+                Msb_ErrConnection(errorstatus);
+            }
         }
 
         private void button4_Click_980525(object sender, EventArgs e)
@@ -396,7 +401,7 @@ namespace TTR_Report
                 Timer3.Enabled = true;
                 return;
             }
-            if (string.IsNullOrEmpty(txtRepTo.Text.Trim()) || string.IsNullOrEmpty(txtRepFrom.Text.Trim()))
+            if (!int.TryParse(txtRepTo.Text, out _) || !int.TryParse(txtRepFrom.Text, out _))
             {
                 MessageBox.Show("لطفا وروردی های خود را کنترل نمایید" + Environment.NewLine, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 Timer3.Enabled = true;
@@ -494,7 +499,7 @@ namespace TTR_Report
                 Timer3.Enabled = true;
                 return;
             }
-            if (string.IsNullOrEmpty(txtRepTo.Text.Trim()) || string.IsNullOrEmpty(txtRepFrom.Text.Trim()))
+            if (!int.TryParse(txtRepTo.Text, out _) || !int.TryParse(txtRepFrom.Text, out _))
             {
                 MessageBox.Show("Please check your entries" + Environment.NewLine, "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 Timer3.Enabled = true;
