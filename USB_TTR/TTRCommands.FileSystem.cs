@@ -52,6 +52,7 @@ namespace USB_TTR
                 int k;
                 int packet_size = 256;
                 long block_to_sent = NoOfBytes / maxPacketSize;
+                if (NoOfBytes % maxPacketSize != 0) block_to_sent++;
 
                 int MaximumSR = Convert.ToInt32(NoOfBytes / block_to_sent) * Convert.ToInt32(block_to_sent);
 
@@ -155,6 +156,7 @@ namespace USB_TTR
                 }
 
             }
+            else ErrNom = Error_Response.ERROR_PARAMETER;
         }
 
 
@@ -301,6 +303,7 @@ namespace USB_TTR
                 }
 
             }
+            else ErrNom = Error_Response.ERROR_PARAMETER;
         }
 
 

@@ -749,6 +749,7 @@ namespace USB_TTR
             txtfrom.Text = num_of_sent_data.ToString();
             txtfrom.Invalidate();
             txtfrom.Update();
+            if (Num == 0) return;
             int prog_length = Convert.ToInt32(Num / numberPacket_Emuration);
             int full_prog = prog_length * Convert.ToInt32(numberPacket_Emuration);
             progbar.Maximum = full_prog; 

@@ -223,7 +223,7 @@ namespace USB_TTR
                     }
                     for (int i = 0; i < size_for_this_packet; i++)
                     {
-                        msg[i] = bytes[bytes_idx + i];
+                        msg[i + 1] = bytes[bytes_idx + i];
                     }
 
                     for (int i = 0; i < msg.Length; i++)
@@ -289,6 +289,7 @@ namespace USB_TTR
 
                         if (inMessage[cmd_acknowledge_Start] == 0)                    //The First Woed in the Input Frame for this command is Acknowledge
                         {
+                            FName = RDate = RTime = "";
                             for (int i = 0; i < 20; i++)
                             {
                                 if (pass_inputframe[i] != 0x00)
@@ -1077,6 +1078,7 @@ namespace USB_TTR
                     this.WriteUserProgramsInformation(device, programno, ref ErrNom);
                 }
             }
+            else ErrNom = Error_Response.ERROR_PARAMETER;
         }
     }
 }

@@ -115,7 +115,7 @@ namespace USB_TTR
                 txtM.Text = (windowstotaldatetime.Substring(10, 2));
                 txtS.Text = (windowstotaldatetime.Substring(12, 2));
 
-                times = sysdate2.ToString("dddd");
+                times = sysdate2.DayOfWeek.ToString();
                 cmbWD.SelectedItem = times;
 
             }
@@ -136,7 +136,7 @@ namespace USB_TTR
                 txtY.Text = (windowstotaldatetime.Substring(0, 4));
                 txtMo.Text = (windowstotaldatetime.Substring(4, 2));
                 txtD.Text = (windowstotaldatetime.Substring(6, 2));
-                times = sysdate2.ToString("dddd");
+                times = sysdate2.DayOfWeek.ToString();
                 cmbWD.SelectedItem = times;
 
             }

@@ -57,7 +57,7 @@ namespace USB_TTR
 
             if (response == TTRCommands.Error_Response.ErrNone)
             {
-                StrTmpResult = Encoding.ASCII.GetString(BytesReadHole);
+                StrTmpResult = Encoding.GetEncoding("ISO-8859-1").GetString(BytesReadHole);
                 double t = sw.Elapsed.TotalSeconds;
                 string etime = string.Format("{0:0.##}", t);
 
@@ -90,7 +90,7 @@ namespace USB_TTR
             }
 
             File.Create(strFilePath).Close();
-            StreamWriter tmpStreamWriter = new StreamWriter(strFilePath);
+            StreamWriter tmpStreamWriter = new StreamWriter(strFilePath, false, Encoding.GetEncoding("ISO-8859-1"));
             tmpStreamWriter.Write(StrTmpResult);
             tmpStreamWriter.Close();
 
@@ -150,7 +150,7 @@ namespace USB_TTR
 
             if (response == TTRCommands.Error_Response.ErrNone)
             {
-                StrTmpResult = Encoding.ASCII.GetString(BytesReadHole);
+                StrTmpResult = Encoding.GetEncoding("ISO-8859-1").GetString(BytesReadHole);
             }
             else if (response == TTRCommands.Error_File.ERROR_FILE_IS_OPEN)
             {
@@ -179,7 +179,7 @@ namespace USB_TTR
             }
 
             System.IO.File.Create(strFilePath).Close();
-            StreamWriter tmpStreamWriter = new StreamWriter(strFilePath);
+            StreamWriter tmpStreamWriter = new StreamWriter(strFilePath, false, Encoding.GetEncoding("ISO-8859-1"));
             tmpStreamWriter.Write(StrTmpResult);
             tmpStreamWriter.Close();
 
@@ -250,7 +250,7 @@ namespace USB_TTR
                 {
                     for (int I = 0; I <= BytesReadHole.Length - 1; I++)
                     {
-                        StrTmpResult += Strings.Chr(BytesReadHole[I]).ToString();
+                        StrTmpResult += ((char)BytesReadHole[I]).ToString();
                     }
                 }
                 else if (response == TTRCommands.Error_File.ERROR_FILE_ISNOT_OPEN)
@@ -279,7 +279,7 @@ namespace USB_TTR
                     return;
                 }
                 File.Create(strFilePathBaseOnReqOffset).Close();
-                StreamWriter tmpStreamWriter = new StreamWriter(strFilePathBaseOnReqOffset);
+                StreamWriter tmpStreamWriter = new StreamWriter(strFilePathBaseOnReqOffset, false, Encoding.GetEncoding("ISO-8859-1"));
                 tmpStreamWriter.Write(StrTmpResult);
                 tmpStreamWriter.Close();
 
@@ -382,6 +382,11 @@ namespace USB_TTR
                 return;
             }
 
+            if (cmbSetUP_Status.Text.Length != 1)
+            {
+                MessageBox.Show("لطفا پارامترهای ورودی را وارد نمایید!  ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                return;
+            }
             int response = 0;
             char myChar = Convert.ToChar(cmbSetUP_Status.Text);
 
@@ -511,7 +516,7 @@ namespace USB_TTR
                 {
                     for (int I = 0; I <= BytesReadHole.Length - 1; I++)
                     {
-                        StrTmpResult += Strings.Chr(BytesReadHole[I]).ToString();
+                        StrTmpResult += ((char)BytesReadHole[I]).ToString();
                     }
                 }
                 else if (response == TTRCommands.Error_File.ERROR_FILE_ISNOT_OPEN)
@@ -540,7 +545,7 @@ namespace USB_TTR
                     return;
                 }
                 File.Create(strFilePathBaseOnReqOffset).Close();
-                StreamWriter tmpStreamWriter = new StreamWriter(strFilePathBaseOnReqOffset);
+                StreamWriter tmpStreamWriter = new StreamWriter(strFilePathBaseOnReqOffset, false, Encoding.GetEncoding("ISO-8859-1"));
                 tmpStreamWriter.Write(StrTmpResult);
                 tmpStreamWriter.Close();
 

@@ -146,6 +146,11 @@ namespace USB_TTR
                     System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return;
             }
+            if (string.IsNullOrWhiteSpace(txtReadSize.Text) || string.IsNullOrWhiteSpace(txtStartAdd.Text) || txtStatus.Text.Length != 1)
+            {
+                MessageBox.Show("لطفا پارامترهای ورودی را وارد نمایید!  ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                return;
+            }
             int err = 0;
             string Name = txtReadName.Text;
             string Date = txtReadDateY.Text + txtReadDateM.Text + txtReadDateD.Text;

@@ -432,7 +432,7 @@ MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
             {
                 progressBar1.Maximum = mx_time;
                 a++;
-                progressBar1.Value = a;
+                progressBar1.Increment(a);
                 progressBar1.Invalidate();
                 progressBar1.Update();
                 progressBar1.Refresh();

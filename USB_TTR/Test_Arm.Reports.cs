@@ -339,6 +339,11 @@ namespace USB_TTR
                     Msb_ErrConnection(errNum);
                     return false;
                 }
+                else
+                {
+                    MessageBox.Show(errNum.ToString() + " " + Environment.NewLine + "خطا در حذف فایل=کد خطا ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    return false;
+                }
 
                 Result = true;
 
@@ -491,7 +496,7 @@ namespace USB_TTR
             SetStatus(txtErrBeforeUniqueID, "");
             Thread.Sleep(50);
             Int32 err = 0;
-            Int32 ContrastToWrite = Convert.ToInt32(nudContrast.Text);
+            Int32 ContrastToWrite = Convert.ToInt32(nudContrast.Value);
             TTRCommands ttrCommands = new TTRCommands();
             ttrCommands.Write_LCD_Contrast(device, ContrastToWrite, ref err);
             txtErrContrast.Text = err.ToString();

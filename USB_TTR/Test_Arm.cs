@@ -376,10 +376,13 @@ public    byte[] ReadModelNumber()
      var dev = loader.GetDevices(49745, 8705, null, null).First();
     HidStream hidStream;
     if (!dev.TryOpen(out hidStream)) return null;
+    using (hidStream)
+    {
     hidStream.ReadTimeout = 10000;
     byte[] inBuffer = hidStream.Read();
 
 return inBuffer;
+    }
 }
 
 //***************************************
@@ -518,7 +521,7 @@ public void fill_combobox()
     txtH.Text= SDT.Substring(8, 2);
     txtM.Text = SDT.Substring(10, 2);
     txtS.Text = SDT.Substring(12, 2);
-    SDT = DT.ToString("dddd");
+    SDT = DT.DayOfWeek.ToString();
     cmbWD.SelectedItem =SDT;
 }
 

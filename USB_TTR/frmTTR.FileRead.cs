@@ -63,7 +63,7 @@ namespace USB_TTR
 						int i = 0;
 						while (i <= fileData.Length - 1)
 						{
-							fileContent = string.Concat(fileContent, Strings.Chr(fileData[i]).ToString());
+							fileContent = string.Concat(fileContent, ((char)fileData[i]).ToString());
 							i++;
 						}
 					}
@@ -93,7 +93,7 @@ namespace USB_TTR
 						return;
 					}
 					System.IO.File.Create(filePath).Close();
-					var streamWriter = new System.IO.StreamWriter(filePath);
+					var streamWriter = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.GetEncoding("ISO-8859-1"));
 					streamWriter.Write(fileContent);
 					streamWriter.Close();
 					MessageBox.Show(string.Concat("Read Data Successfully\r\nفایلی با نام\r\n", fileName.Trim().ToString(), "\r\nدر مسیر\r\n", folderPath, "\r\nایجاد شد"));
@@ -192,6 +192,11 @@ namespace USB_TTR
 				}
 				else
 				{
+					if (cmbSetUP_Status.Text.Length != 1)
+					{
+						MessageBox.Show("لطفا پارامترهای ورودی را وارد نمایید!  ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+						return;
+					}
 					var myErrorCode = 0;
 					var status = Convert.ToChar(cmbSetUP_Status.Text);
 					var ttrCommands = new USB_TTR.TTRCommands();
@@ -323,7 +328,7 @@ namespace USB_TTR
 							int i = 0;
 							while (i <= pageData.Length - 1)
 							{
-								pageContent = string.Concat(pageContent, Strings.Chr(pageData[i]).ToString());
+								pageContent = string.Concat(pageContent, ((char)pageData[i]).ToString());
 								i++;
 							}
 						}
@@ -353,7 +358,7 @@ namespace USB_TTR
 							return;
 						}
 						System.IO.File.Create(filePath).Close();
-						var streamWriter = new System.IO.StreamWriter(filePath);
+						var streamWriter = new System.IO.StreamWriter(filePath, false, System.Text.Encoding.GetEncoding("ISO-8859-1"));
 						streamWriter.Write(pageContent);
 						streamWriter.Close();
 						MessageBox.Show(string.Concat("Read Data Successfully\r\nفایلی با نام\r\n", fileName, "\r\nدر مسیر\r\n", folderPath, "\r\nایجاد شد"));

@@ -496,7 +496,7 @@ namespace USB_TTR
 
             if (Err == TTRCommands.Error_Response.ErrNone)
             {
-                DataStr = System.Text.Encoding.ASCII.GetString(dataOutput);
+                DataStr = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(dataOutput);
 
 
                 // Get elapsed time in seconds
@@ -533,7 +533,7 @@ namespace USB_TTR
                 return false;
             }
             File.Create(strFilePath).Close();
-            StreamWriter sw = new StreamWriter(strFilePath);
+            StreamWriter sw = new StreamWriter(strFilePath, false, Encoding.GetEncoding("ISO-8859-1"));
             sw.Write(DataStr);
             sw.Close();
 
@@ -594,7 +594,7 @@ namespace USB_TTR
 
             if (Err == TTRCommands.Error_Response.ErrNone)
             {
-                DataStr = System.Text.Encoding.ASCII.GetString(dataOutput);
+                DataStr = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(dataOutput);
 
 
                 // Get elapsed time in seconds
@@ -628,7 +628,7 @@ namespace USB_TTR
                 return false;
             }
             File.Create(strFilePath).Close();
-            StreamWriter sw = new StreamWriter(strFilePath);
+            StreamWriter sw = new StreamWriter(strFilePath, false, Encoding.GetEncoding("ISO-8859-1"));
             sw.Write(DataStr);
             sw.Close();
 

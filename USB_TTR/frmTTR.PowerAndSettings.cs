@@ -641,6 +641,11 @@ namespace USB_TTR
                     Msb_ErrConnection(err);
                     return false;
                 }
+                else
+                {
+                    MessageBox.Show(err.ToString() + " " + Environment.NewLine + "خطا در حذف فایل=کد خطا ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    return false;
+                }
 
                 res = true;
             }
@@ -822,7 +827,7 @@ namespace USB_TTR
         {
             System.Threading.Thread.Sleep(50);
             int err = 0;
-            int value = System.Convert.ToInt32(nudContrast.Text);
+            int value = System.Convert.ToInt32(nudContrast.Value);
                    
             TTRCommands ttrCommands = new TTRCommands();
             ttrCommands.Write_LCD_Contrast(device, value, ref err);

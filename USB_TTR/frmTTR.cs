@@ -309,7 +309,7 @@ namespace USB_TTR
             HidStream stream;
             if (!dev.TryOpen(out stream)) return null;
             stream.ReadTimeout = 10000;
-            return stream.Read();
+            using (stream) return stream.Read();
         }
 
         public void ToTextFile(byte[] input)
@@ -689,6 +689,12 @@ namespace USB_TTR
             }
 
 
+
+            if (string.IsNullOrWhiteSpace(txtReadSize.Text) || string.IsNullOrWhiteSpace(txtStartAdd.Text) || txtStatus.Text.Length != 1)
+            {
+                MessageBox.Show("لطفا پارامترهای ورودی را وارد نمایید!  ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                return;
+            }
 
             int rx_ERRORCODE = 0;
 

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using HidSharp;
 using TTR10Stub;
@@ -40,8 +43,7 @@ namespace USB_TTR.Tests
         [Fact]
         public void Program_numbers_other_than_1_to_3_are_refused()
         {
-            ComboBox list = Control<ComboBox>("cmbDeviceList");
-            MessageBoxes.Answer(() => list.SelectedIndex = list.Items.IndexOf("ZENREMEX USB HID"));
+            SelectArmBoard();
             ArmBoard board = (ArmBoard)devices.Devices[1].Device;
 
             const string invalid = "شماره برنامه تعیین شده معتبر نمی باشد !";
@@ -77,6 +79,85 @@ namespace USB_TTR.Tests
         {
             StubDeviceList.Install(new StubDeviceList(new ClosedTTR10()));
             Assert.Null(form.ReadModelNumber());
+        }
+
+        void SelectArmBoard()
+        {
+            ComboBox list = Control<ComboBox>("cmbDeviceList");
+            MessageBoxes.Answer(() => list.SelectedIndex = list.Items.IndexOf("ZENREMEX USB HID"));
+        }
+
+        [Fact]
+        public void Writes_from_boxes_left_empty_ask_for_the_values()
+        {
+            Assert.StartsWith("No device selected", Assert.Single(Click("btnReadSettings_Click")));
+            Assert.StartsWith("دستگاهی انتخاب نشده است!", Assert.Single(Click("btnWriteSettings_Click")));
+            SelectArmBoard();
+            Control<NumericUpDown>("nudContrast").Text = "50";
+            Assert.Empty(Click("btnWriteSettings_Click"));
+            Assert.Equal(50, ((ArmBoard)devices.Devices[1].Device).Contrast);
+
+            const string enter = "لطفا پارامترهای ورودی را وارد نمایید!  ";
+            Control<TextBox>("txtNOAPPRead").Text = "1";
+            Assert.Equal(new[] { enter }, Click("btnWriteUserProgramSpecification_Click"));
+            Control<TextBox>("txtSetUP_Num").Text = "1";
+            Assert.Equal(new[] { enter }, Click("btnSetUserProgramStatus_Click"));
+        }
+
+        [Fact]
+        public void The_clock_is_set_from_the_computer_under_a_Persian_culture()
+        {
+            SelectArmBoard();
+            Control<ComboBox>("cmbWRTCMod").SelectedItem = "date & time & weekday";
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fa-IR");
+            try
+            {
+                Assert.Empty(Click("button2_Click"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+            Assert.Equal("0", Control<TextBox>("txtSetDateTimeErr").Text);
+            Assert.Equal(DateTime.Now.DayOfWeek.ToString(), Control<ComboBox>("cmbWD").Text);
+        }
+
+        [Fact]
+        public void A_dflash_page_is_saved_byte_for_byte()
+        {
+            SelectArmBoard();
+            byte[] bytes = { 0x41, 0xC8, 0xFF, 0x80, 0x0A };
+            ((ArmBoard)devices.Devices[1].Device).Pages[7] = bytes.Concat(new byte[ArmBoard.PageSize - bytes.Length]).ToArray();
+            Control<TextBox>("txtRdPageNo").Text = "7";
+            Control<TextBox>("txtRdPageOffset").Text = "0";
+            Control<TextBox>("txtRdPageNumOfBytes").Text = "5";
+            string file = Path.GetDirectoryName(typeof(Test_Arm).Assembly.Location) + "\\RFiles\\page7 from 0 to 5.txt";
+            File.Delete(file);
+            Click("btnReadPage_Click");
+            Assert.Equal(bytes, File.ReadAllBytes(file));
+        }
+
+        [Fact]
+        public void Deleting_all_files_fails_when_the_file_table_is_not_written()
+        {
+            StubDeviceList.Install(new StubDeviceList(new StubHidDevice("ZENREMEX USB HID", 0x2202, new FullBoard())));
+            form.fill_combobox();
+            SelectArmBoard();
+            object result = null;
+            List<string> shown = MessageBoxes.Answer(() => result = typeof(Test_Arm).GetMethod("Delete_All_Files", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(form, new object[] { form, EventArgs.Empty }));
+            Assert.False((bool)result);
+            Assert.EndsWith("خطا در حذف فایل=کد خطا ", shown.Last());
+        }
+
+        class FullBoard : ArmBoard
+        {
+            protected override void Answer(byte[] frame, int code, byte[] data)
+            {
+                if (code == 60102) Fail(frame, 0x13);       //the hard property is not written
+                else base.Answer(frame, code, data);
+            }
         }
 
         class ClosedTTR10 : StubHidDevice

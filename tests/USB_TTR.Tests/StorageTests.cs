@@ -91,6 +91,7 @@ namespace USB_TTR.Tests
             ttr.ReadFileBulk(arm, "missing", 10, ref read, ref err);
             Assert.Equal(TTRCommands.Error_File.ERROR_FILE_NOT_FOUND, err);
             Create("a", 300, new byte[10]);
+            Create("empty", 256, new byte[0]);      //nothing follows the command
             ttr.Create_File(arm, "a", 300, ref err);
             Assert.Equal(TTRCommands.Error_File.ERROR_REPETITIVE_FILE_NAME, err);
             Label from = new Label(), total = new Label();
@@ -157,8 +158,10 @@ namespace USB_TTR.Tests
             Label from = new Label(), total = new Label();
             ProgressBar progress = new ProgressBar();
             ttr.WriteUserProgramData(arm, "meter", path, program, 2, ref err, ref from, ref total, ref progress);
-            File.Delete(path);
             Assert.Equal(0, err);
+            ttr.WriteUserProgramData(arm, "meter", path, new byte[0], 1, ref err, ref from, ref total, ref progress);
+            File.Delete(path);
+            Assert.Equal(TTRCommands.Error_Response.ERROR_PARAMETER, err);
             Assert.Equal(program[999], board.ProgramMemory[0x38000 + 999]);
 
             string name = "", date = "", time = "";
