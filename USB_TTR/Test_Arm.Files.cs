@@ -148,7 +148,8 @@ namespace USB_TTR
             }
             if (string.IsNullOrWhiteSpace(txtReadSize.Text) || string.IsNullOrWhiteSpace(txtStartAdd.Text) || txtStatus.Text.Length != 1)
             {
-                MessageBox.Show("لطفا پارامترهای ورودی را وارد نمایید!  ", "Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                System.Windows.Forms.MessageBox.Show("لطفا پارامترهای ورودی را وارد نمایید!  ", "Error", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error,
+                    System.Windows.Forms.MessageBoxDefaultButton.Button1);
                 return;
             }
             int err = 0;
